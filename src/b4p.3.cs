@@ -1,0 +1,605 @@
+using System;
+using Microsoft.WindowsCE.Forms;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.InteropServices;
+using System.IO;
+using System.Windows.Forms;
+using Dbasic.EnhancedControls;
+using System.Collections.Generic;
+
+using Door;
+namespace Dbasic
+{
+	/// <summary>
+	/// 
+	/// B4P
+	/// 
+	/// </summary>
+	/// 
+	public partial class b4p
+	{
+		/// <summary>
+		/// Writes each tab page's notes to its own UTF-8 file, overwriting it. File numbers start
+		/// at 1 but text boxes start at 0, so notes1.txt holds txbmain0.
+		/// </summary>
+		private string _uloz_poznamky()
+		{
+			string retval = "";
+			string c = "";
+			try
+			{
+				c = "1";
+				// i runs from 1 to PageCount inclusive, and c mirrors it as a string for the file
+				// name.
+				double i = double.Parse(c, cul);
+				while (i <= this._tabzalozky.PageCount())
+				{
+					// retval already begins with b4pdir. If b4pdir is a rooted path, Path.Combine
+					// returns retval unchanged.
+					retval = this.b4pdir + "\\Data\\notes" + c + ".txt";
+					// The stream is always registered under the same key "c4". It must be removed
+					// again before the next iteration adds it.
+					this.htStreams.Add("c4", new CStreamWriter(Path.Combine(this.b4pdir, retval), false, System.Text.Encoding.UTF8));
+					((StreamWriter)this.htStreams["c4"]).WriteLine(((Control)(CEnhancedTextBox)this.htControls["_" + ("txbmain" + ((c == "" ? 0.0 : double.Parse(c, cul)) - 1.0).ToString(cul)).ToLower(cul)]).Text);
+					// Closing and removing the entry frees the key for the next page and releases
+					// the file before the next one is opened.
+					if (this.htStreams.Contains("c4"))
+					{
+						((IStream)this.htStreams["c4"]).Close();
+						this.htStreams.Remove("c4");
+						GC.Collect();
+					}
+					i = i + 1.0;
+					c = i.ToString(cul);
+				}
+				// Always returns "", including after a failure, which is only reported through
+				// ShowError.
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_uloz_poznamky");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// var_vobject columns are 0 left, 1 top, 2 height and 3 width. Left and width scale
+		/// through _sx, top and height through _sy. An empty index selects row 0.
+		/// </summary>
+		private string _rimagebutton(string var_name, string var_index)
+		{
+			string width = "";
+			string height = "";
+			string left = "";
+			string top = "";
+			try
+			{
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((CEnhancedImageButton)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((CEnhancedImageButton)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((CEnhancedImageButton)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((CEnhancedImageButton)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_rimagebutton");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Resizes the tab control and every page's text box when the input panel opens or closes.
+		/// </summary>
+		private string _hw_sipchanged()
+		{
+			string screenHeight = "";
+			string c = "";
+			string i = "";
+			try
+			{
+				i = "0";
+				double j = double.Parse(i, cul);
+				while (j <= (double)this._tabzalozky.PageCount() - 1.0)
+				{
+					// With the panel open, its height plus a scaled 2 is reserved. With it closed,
+					// a scaled 28 is reserved.
+					if (this._hw.SIPEnabled.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					{
+						c = (this._hw.SIPHeight + double.Parse(this._sy("2"), cul)).ToString(cul);
+					}
+					else
+					{
+						c = this._sy("28");
+					}
+					// var_screen[3] is the usable height set by _setcontrolsize. The tab height
+					// works out the same on every pass, and only the text box differs per page.
+					screenHeight = ((string[])this.var_screen)[3];
+					this._tabzalozky.Height = (int)((screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, cul)) - (c == "" ? 0.0 : double.Parse(c, cul)));
+					((Control)(CEnhancedTextBox)this.htControls["_" + ("txbmain" + i).ToLower(cul)]).Height = (int)((double)this._tabzalozky.Height - double.Parse(this._sy("20"), cul));
+					j = j + 1.0;
+					i = j.ToString(cul);
+				}
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_hw_sipchanged");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Same var_vobject layout as _rimagebutton: 0 left, 1 top, 2 height, 3 width.
+		/// </summary>
+		private string _rimage(string var_name, string var_index)
+		{
+			string height = "";
+			string width = "";
+			string left = "";
+			string top = "";
+			try
+			{
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_rimage");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Lets the user pick a custom text colour for the current page. Nothing happens while
+		/// var_otvor is "true".
+		/// </summary>
+		private string _btnfarbapismo_click()
+		{
+			string result2;
+			try
+			{
+				string retval = "";
+				string colorText = "";
+				if (this.var_otvor.ToLower(cul) != "true")
+				{
+					// A fresh dialog is created on each click, and the old map entry is dropped
+					// first so Add does not meet a duplicate key.
+					this.htControls.Remove("_colordialog");
+					this._colordialog = new ControlsExDevice.ColorDialog();
+					this.htControls.Add("_colordialog", this._colordialog);
+					if (!this.CEnhancedObject.htShemotAzamim.Contains(this._colordialog))
+					{
+						this.CEnhancedObject.htShemotAzamim.Add(this._colordialog, "_colordialog");
+					}
+					this._preloz_dialog();
+					// The numeric control is 1-based and var_stranky rows are 0-based, so page 1
+					// is row 0.
+					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					colorText = ((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4];
+					// The dialog opens on the page's stored ARGB colour from column 4. An empty
+					// value gives 0. A result of "1" means a colour was accepted.
+					if (this._colordialog.Show(Color.FromArgb((int)(colorText == null ? 0.0 : double.Parse(colorText == "" ? "0" : colorText, cul)))).ToString(cul) == "1")
+					{
+						// The flag is set before SelectedIndex changes, so
+						// _cbxfarbapismo_selectionchanged swallows that programmatic change and
+						// clears the flag instead of reopening this dialog.
+						this.var_setup = "true";
+						((ListControl)(CEnhancedCombo)this.htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
+						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4] = this._colordialog.GetColor().ToArgb().ToString(cul);
+						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 5] = "0";
+						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 6] = "true";
+						// Column 4 now holds the chosen ARGB, column 5 the combo index 0, and
+						// column 6 "true". The page is then redrawn from its row.
+						this._stranka(retval);
+					}
+					if (this._colordialog != null && this._colordialog != null)
+					{
+						((IDisposable)this._colordialog).Dispose();
+					}
+					if (this._obj1 != null && this._obj1 is IDisposable)
+					{
+						((IDisposable)this._obj1).Dispose();
+					}
+					if (this._obj2 != null && this._obj2 is IDisposable)
+					{
+						((IDisposable)this._obj2).Dispose();
+					}
+					if (this._obj3 != null && this._obj3 is IDisposable)
+					{
+						((IDisposable)this._obj3).Dispose();
+					}
+				}
+				result2 = "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_btnfarbapismo_click");
+				result2 = "";
+			}
+			return result2;
+		}
+
+		/// <summary>
+		/// Adds an image to the named parent, sized from var_vobject row var_index, and registers
+		/// it under "_" plus the lowercased name.
+		/// </summary>
+		private string _saddimage(string var_parent, string var_name, string var_index)
+		{
+			string width = "";
+			string left = "";
+			string top = "";
+			string height = "";
+			try
+			{
+				string text = var_parent.ToLower(cul);
+				CEnhancedImage cEnhancedImage = new CEnhancedImage(this);
+				cEnhancedImage.name = "_" + var_name.ToLower(cul);
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)cEnhancedImage).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)cEnhancedImage).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)cEnhancedImage).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)cEnhancedImage).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((Control)cEnhancedImage).BackColor = Color.Beige;
+				((Control)cEnhancedImage).ForeColor = Color.Black;
+				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedImage);
+				// Removing first lets a control re-added under the same name replace the old entry
+				// instead of failing on Add.
+				this.htControls.Remove(cEnhancedImage.name);
+				this.htControls.Add(cEnhancedImage.name, cEnhancedImage);
+				cEnhancedImage.AddEvents();
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_saddimage");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Fills var_screen: [0] resolution name, [1] and [2] scale factors, [3] usable height, [4]
+		/// width, [5] orientation.
+		/// </summary>
+		private string _setcontrolsize(string var_name)
+		{
+			string c = "";
+			string u = "";
+			string t = "";
+			string value2 = "";
+			try
+			{
+				((string[])((object)this.var_screen))[3] = (Screen.PrimaryScreen.Bounds.Height - 52).ToString(cul);
+				((string[])((object)this.var_screen))[4] = Screen.PrimaryScreen.Bounds.Width.ToString(cul);
+				// The 52 taken off the height is already in place before orientation is decided,
+				// so the comparisons below use the reduced height.
+				string screenHeight = ((string[])this.var_screen)[3];
+				string screenWidth = ((string[])this.var_screen)[4];
+				// Whatever the orientation, u is the shorter side and c the longer one.
+				if ((screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, cul)) < (screenWidth == null ? 0.0 : double.Parse(screenWidth == "" ? "0" : screenWidth, cul)))
+				{
+					((string[])((object)this.var_screen))[5] = "Landscape";
+					c = ((string[])this.var_screen)[4] ?? "";
+					u = ((string[])this.var_screen)[3] ?? "";
+				}
+				else
+				{
+					((string[])((object)this.var_screen))[5] = "Portait";
+					u = ((string[])this.var_screen)[4] ?? "";
+					c = ((string[])this.var_screen)[3] ?? "";
+				}
+				// Later checks overwrite earlier ones, so the last matching branch wins. For
+				// example, 240x320 becomes height 268, so u=240 and c=268, which gives QVGA with 1
+				// and 1.333.
+				if ((u == "" ? 0.0 : double.Parse(u, cul)) < 245.0)
+				{
+					if ((c == "" ? 0.0 : double.Parse(c, cul)) < 245.0)
+					{
+						((string[])((object)this.var_screen))[0] = "240x240";
+						((string[])((object)this.var_screen))[1] = "1";
+						((string[])((object)this.var_screen))[2] = "1";
+					}
+					else
+					{
+						((string[])((object)this.var_screen))[0] = "QVGA";
+						((string[])((object)this.var_screen))[1] = "1";
+						((string[])((object)this.var_screen))[2] = "1.333";
+					}
+					// A short side under 245 with a long side over 320 gives WQVGA.
+					if ((c == "" ? 0.0 : double.Parse(c, cul)) > 320.0)
+					{
+						((string[])((object)this.var_screen))[0] = "WQVGA";
+						((string[])((object)this.var_screen))[1] = "1";
+						((string[])((object)this.var_screen))[2] = "1.666";
+					}
+				}
+				// A side of exactly 245 matches neither this test nor the < 245 one, so [0] to [2]
+				// keep whatever they held before.
+				if ((u == "" ? 0.0 : double.Parse(u, cul)) > 245.0)
+				{
+					((string[])((object)this.var_screen))[0] = "SQVGA";
+					((string[])((object)this.var_screen))[1] = "1.333";
+					((string[])((object)this.var_screen))[2] = "1.333";
+				}
+				// With 480x640, the height is 588, so u=480 and c=588, which gives VGA with 2 and
+				// 2.666. A c of exactly 650 stays SQVGA.
+				if ((u == "" ? 0.0 : double.Parse(u, cul)) > 320.0)
+				{
+					if ((c == "" ? 0.0 : double.Parse(c, cul)) < 650.0)
+					{
+						((string[])((object)this.var_screen))[0] = "VGA";
+						((string[])((object)this.var_screen))[1] = "2";
+						((string[])((object)this.var_screen))[2] = "2.666";
+					}
+					if ((c == "" ? 0.0 : double.Parse(c, cul)) > 650.0)
+					{
+						((string[])((object)this.var_screen))[0] = "WVGA";
+						((string[])((object)this.var_screen))[1] = "2";
+						((string[])((object)this.var_screen))[2] = "3.333";
+					}
+				}
+				string resolution = ((string[])this.var_screen)[0] ?? "";
+				// VGA and WVGA lose another 52 from the usable height, so 588 becomes 536.
+				if (CompareEqual(resolution, "VGA") || CompareEqual(resolution, "WVGA"))
+				{
+					value2 = ((string[])this.var_screen)[3];
+					((string[])((object)this.var_screen))[3] = ((value2 == null ? 0.0 : double.Parse(value2 == "" ? "0" : value2, cul)) - 52.0).ToString(cul);
+				}
+				// The factors are stored for portrait. In landscape they are swapped so [1] still
+				// applies to the horizontal axis.
+				if (CompareEqual(((string[])this.var_screen)[5] ?? "", "Landscape"))
+				{
+					t = ((string[])this.var_screen)[1] ?? "";
+					((string[])((object)this.var_screen))[1] = ((string[])this.var_screen)[2] ?? "";
+					((string[])((object)this.var_screen))[2] = t;
+				}
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_setcontrolsize");
+				return "";
+			}
+		}
+
+		private string _saddlistbox(string var_parent, string var_name, string var_index)
+		{
+			string top = "";
+			string left = "";
+			string width = "";
+			string height = "";
+			try
+			{
+				string text = var_parent.ToLower(cul);
+				CEnhancedListBox cEnhancedListBox = new CEnhancedListBox(this);
+				cEnhancedListBox.name = "_" + var_name.ToLower(cul);
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)cEnhancedListBox).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)cEnhancedListBox).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)cEnhancedListBox).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)cEnhancedListBox).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((Control)cEnhancedListBox).BackColor = Color.White;
+				((Control)cEnhancedListBox).ForeColor = Color.Black;
+				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedListBox);
+				this.htControls.Remove(cEnhancedListBox.name);
+				this.htControls.Add(cEnhancedListBox.name, cEnhancedListBox);
+				cEnhancedListBox.AddEvents();
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_saddlistbox");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// The height is set last, through the map, after the control has been registered and its
+		/// events attached.
+		/// </summary>
+		private string _saddnumupdown(string var_parent, string var_name, string var_index)
+		{
+			string left = "";
+			string height = "";
+			string width = "";
+			string top = "";
+			try
+			{
+				string text = var_parent.ToLower(cul);
+				CEnhancedNumUpDown cEnhancedNumUpDown = new CEnhancedNumUpDown(this);
+				cEnhancedNumUpDown.name = "_" + var_name.ToLower(cul);
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)cEnhancedNumUpDown).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)cEnhancedNumUpDown).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)cEnhancedNumUpDown).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedNumUpDown);
+				this.htControls.Remove(cEnhancedNumUpDown.name);
+				this.htControls.Add(cEnhancedNumUpDown.name, cEnhancedNumUpDown);
+				cEnhancedNumUpDown.AddEvents();
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)(CEnhancedNumUpDown)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_saddnumupdown");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Index 0 in the background combo means a custom colour, so it opens the colour dialog.
+		/// Other indexes copy var_farby column 1 into page column 1 and the index into column 2.
+		/// </summary>
+		private string _cbxfarbazal_selectionchanged(string var_index, string var_value)
+		{
+			string result2;
+			try
+			{
+				string retval = "";
+				// A "true" flag marks a change made by code, so it is consumed once and ignored.
+				if (this.var_setup.ToLower(cul) == "true")
+				{
+					this.var_setup = "false";
+				}
+				else if (CompareEqual(var_index, "0"))
+				{
+					this._btnfarbazal_click();
+				}
+				else
+				{
+					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 1] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
+					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 2] = var_index;
+				}
+				result2 = "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_cbxfarbazal_selectionchanged");
+				result2 = "";
+			}
+			return result2;
+		}
+
+		/// <summary>
+		/// Stores the italic state as lowercase "true" or "false" in page column 10, then redraws
+		/// the page.
+		/// </summary>
+		private string _chxstylitalic_click()
+		{
+			string result2;
+			try
+			{
+				string retval = "";
+				retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+				((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 10] = ((CEnhancedCheckBox)this.htControls["_" + "chxstylitalic".ToLower(cul)]).Checked.ToString(cul).ToLower(cul);
+				this._stranka(retval);
+				result2 = "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_chxstylitalic_click");
+				result2 = "";
+			}
+			return result2;
+		}
+
+		/// <summary>
+		/// Same layout rules as _saddimage. The text box starts with var_text, black on white.
+		/// </summary>
+		private string _saddtextbox(string var_parent, string var_name, string var_index, string var_text)
+		{
+			string height = "";
+			string left = "";
+			string width = "";
+			string top = "";
+			try
+			{
+				string text = var_parent.ToLower(cul);
+				CEnhancedTextBox cEnhancedTextBox = new CEnhancedTextBox(this);
+				cEnhancedTextBox.name = "_" + var_name.ToLower(cul);
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)cEnhancedTextBox).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)cEnhancedTextBox).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)cEnhancedTextBox).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)cEnhancedTextBox).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((Control)cEnhancedTextBox).Text = var_text;
+				((Control)cEnhancedTextBox).BackColor = Color.FromArgb(255, 255, 255);
+				((Control)cEnhancedTextBox).ForeColor = Color.Black;
+				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedTextBox);
+				this.htControls.Remove(cEnhancedTextBox.name);
+				this.htControls.Add(cEnhancedTextBox.name, cEnhancedTextBox);
+				cEnhancedTextBox.AddEvents();
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_saddtextbox");
+				return "";
+			}
+		}
+
+		private string _rpanel(string var_name, string var_index)
+		{
+			string width = "";
+			string height = "";
+			string left = "";
+			string top = "";
+			try
+			{
+				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
+				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
+				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
+				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
+				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				return "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_rpanel");
+				return "";
+			}
+		}
+
+		/// <summary>
+		/// Text-colour counterpart of _cbxfarbazal_selectionchanged, using page columns 4 and 5.
+		/// Index 0 opens the dialog.
+		/// </summary>
+		private string _cbxfarbapismo_selectionchanged(string var_index, string var_value)
+		{
+			string result2;
+			try
+			{
+				string retval = "";
+				if (this.var_setup.ToLower(cul) == "true")
+				{
+					this.var_setup = "false";
+				}
+				else if (CompareEqual(var_index, "0"))
+				{
+					this._btnfarbapismo_click();
+				}
+				else
+				{
+					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
+					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 5] = var_index;
+				}
+				result2 = "";
+			}
+			catch (Exception value)
+			{
+				this.ShowError(value, "_cbxfarbapismo_selectionchanged");
+				result2 = "";
+			}
+			return result2;
+		}
+	}
+}
