@@ -19,7 +19,7 @@ private string _nacitajnastavenie(){string retval="";
 try{
 // The settings file holds five header lines (language, icon, keyboard, minimize, page count) and
 // then a block for each page. A missing line reads as "@eof@" rather than null.
-var_x="ZALRELINNotes.ini";htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_x),System.Text.Encoding.GetEncoding("UTF-8")));
+var_x="WMMNotes.ini";htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_x),System.Text.Encoding.GetEncoding("UTF-8")));
 var_jazyk=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_ikona=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_klavesnica=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_minimize=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
 var_stranka=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_style= "0";
 // The raw page count is returned so the caller can size the tabs. An empty count gives zero pages.

@@ -209,10 +209,10 @@ namespace Dbasic {
             ((CEnhancedCombo) htControls["_" + "cbxfarbapismo".ToLower(cul)]).Items.Clear();
             ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).Items.Clear();
             var_i = 0.ToString(cul);
-            // The bound uses <=, so var_farpocet is the highest row index of var_farby, not a
-            // count. Rows 0 through var_farpocet, inclusive, are added to both combos in the same
-            // order, so the same index means the same colour in both.
-            for(; double.Parse(var_i, cul) <= (var_farpocet == "" ? 0d : double.Parse(var_farpocet, cul)); var_i = (double.Parse(var_i, cul) + 1).ToString(cul))
+            // var_farpocet is the count of filled rows of var_farby, so rows 0 up to
+            // var_farpocet - 1 are added to both combos in the same order, so the same index
+            // means the same colour in both.
+            for(; double.Parse(var_i, cul) < (var_farpocet == "" ? 0d : double.Parse(var_farpocet, cul)); var_i = (double.Parse(var_i, cul) + 1).ToString(cul))
                 {
                     ((CEnhancedCombo) htControls["_" + "cbxfarbapismo".ToLower(cul)]).Items.Add((((string[,])var_farby)[(int)double.Parse(var_i, cul), 0] ?? ""));
                     ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).Items.Add((((string[,])var_farby)[(int)double.Parse(var_i, cul), 0] ?? ""));

@@ -29,7 +29,6 @@ namespace Dbasic
 		private string cPPC;
 
 		public System.Threading.Thread tdRunning;
-		public static System.Globalization.CultureInfo cul;
 
 		#endregion
 
@@ -255,12 +254,12 @@ namespace Dbasic
 				tdRunning=System.Threading.Thread.CurrentThread;
 				b4pdir=Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC="true";
-				// CodeBase comes back as a URI-like path. The 6-character "file:\" prefix is
-				// stripped, and only then is the host checked, so a non-CE platform switches cPPC
-				// to "false".
-				if(b4pdir.StartsWith(@"file:\"))
+				// CodeBase comes back as a URI-like path: "file:\" on Windows, "file:/" under Mono.
+				// The prefix is stripped, and only then is the host checked, so a non-CE platform
+				// switches cPPC to "false".
+				if(b4pdir.StartsWith("file:"))
 				{
-					b4pdir=b4pdir.Remove(0,6);
+					b4pdir=b4pdir.Remove(0,b4pdir.StartsWith(@"file:\")?6:5);
 					if (System.Environment.OSVersion.Platform != PlatformID.WinCE)
 						cPPC = "false";
 				}
