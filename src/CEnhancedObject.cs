@@ -38,8 +38,6 @@ namespace Dbasic.EnhancedControls
 		public void MetapelEruim(object sender, EventArgs e)
 		{
 			string name = (string)htShemotAzamim[sender];
-			if (name == null)
-				return;
 			foreach (EventInfo ev in sender.GetType().GetEvents())
 			{
 				b4p.del0 sub = b.htSubs[name + "_" + ev.Name.ToLower(b4p.cul)] as b4p.del0;
