@@ -195,9 +195,11 @@ namespace Dbasic
 					{
 						// The flag is set before SelectedIndex changes, so
 						// _cbxfarbapismo_selectionchanged swallows that programmatic change and
-						// clears the flag instead of reopening this dialog.
+						// clears the flag instead of reopening this dialog. It is cleared here too,
+						// for a combo already at 0 raises no change event.
 						this.var_setup = "true";
 						((ListControl)(CEnhancedCombo)this.htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
+						this.var_setup = "false";
 						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4] = this._colordialog.GetColor().ToArgb().ToString(cul);
 						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 5] = "0";
 						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 6] = "true";

@@ -80,7 +80,7 @@ if(htStreams.Contains("c1")==true){((IStream)htStreams["c1"]).Close();htStreams.
 
 return retval;
 }
-catch(Exception err){ShowError(err,"_nacitajnastavenie");return("");}
+catch(Exception err){if(htStreams.Contains("c1")==true){((IStream)htStreams["c1"]).Close();htStreams.Remove("c1");}ShowError(err,"_nacitajnastavenie");return("");}
 }
 private string _str2rgb(string var_txt){string retval="";
         string var_r="";string var_g="";string var_b="";
@@ -255,7 +255,7 @@ var_line=var_a1;
 // and two colours gives "3".
 return var_index;
 }
-catch(Exception err){ShowError(err,"_nacitajfarby");return("");}
+catch(Exception err){if(htStreams.Contains("c1")==true){((IStream)htStreams["c1"]).Close();htStreams.Remove("c1");}ShowError(err,"_nacitajfarby");return("");}
 }
 private string _chxstylstrike_click(){string retval="";
         string var_cislo="";

@@ -131,9 +131,10 @@ namespace Dbasic {
                         {
                             // var_setup = "true" marks the next value-changed event as caused by
                             // code, so it can be skipped. Setting SelectedIndex here may raise
-                            // that event.
+                            // that event; when it does not, the flag is cleared after it.
                             var_setup = "true";
                             ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = 0;
+                            var_setup = "false";
                             ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 1] = _colordialog.GetColor().ToArgb().ToString(cul);
                             ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 2] = "0";
                             ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 3] = "true";

@@ -292,7 +292,7 @@ else {((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=
 			_frmsetup.name="_frmsetup";
 			_frmsetup.Text="Form4";
 			_frmsetup.BackColor=Color.FromArgb(-2302756);
-			_frmsetup.graphics.FillRectangle(new SolidBrush(_frmsetup.BackColor),0,0,_frmsetup.Width,_frmsetup.Height);
+			using(SolidBrush brush=new SolidBrush(_frmsetup.BackColor)) _frmsetup.graphics.FillRectangle(brush,0,0,_frmsetup.Width,_frmsetup.Height);
 			_frmsetup.AddEvents();
 			htControls.Add("_frmsetup",_frmsetup);
 
@@ -300,7 +300,7 @@ else {((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=
 			_frmmain.name="_frmmain";
 			_frmmain.Text="ZALRELIN Notes";
 			_frmmain.BackColor=Color.FromArgb(-2302756);
-			_frmmain.graphics.FillRectangle(new SolidBrush(_frmmain.BackColor),0,0,_frmmain.Width,_frmmain.Height);
+			using(SolidBrush brush=new SolidBrush(_frmmain.BackColor)) _frmmain.graphics.FillRectangle(brush,0,0,_frmmain.Width,_frmmain.Height);
 			_frmmain.AddEvents();
 			htControls.Add("_frmmain",_frmmain);
 		}

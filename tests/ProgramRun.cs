@@ -61,8 +61,9 @@ namespace WMMNotes.Tests
 
 		/// <summary>
 		/// Runs steps once the main window is up; dialog gets each other window that opens meanwhile.
+		/// Error boxes are answered "Continue"; they fail the run unless errors is set.
 		/// </summary>
-		public static ProgramRun Start(Action<ProgramRun> steps, Action<Form> dialog = null)
+		public static ProgramRun Start(Action<ProgramRun> steps, Action<Form> dialog = null, bool errors = false)
 		{
 			ProgramRun run = new ProgramRun();
 			run.dialog = dialog;
@@ -73,7 +74,8 @@ namespace WMMNotes.Tests
 			Assert.True(thread.Join(60000), "the program did not end");
 			if (run.failure != null)
 				throw new Exception("in the program: " + run.failure.Message, run.failure);
-			Assert.Empty(run.Errors);
+			if (!errors)
+				Assert.Empty(run.Errors);
 			return run;
 		}
 

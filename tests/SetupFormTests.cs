@@ -104,6 +104,17 @@ namespace WMMNotes.Tests
 				ProgramRun.UserEvent(run.Get<Control>("btnfarbapismo"), "OnClick");
 				Assert.Equal(Color.FromArgb(30, 20, 10).ToArgb(), run.Page(0).ForeColor.ToArgb());
 				Assert.Equal(0, run.Get<ComboBox>("cbxfarbapismo").SelectedIndex);
+				// A custom colour chosen where the list stands on the custom entry already: a named
+				// colour chosen next still takes.
+				foreach (string part in new[] { "farbazal", "farbapismo" })
+				{
+					ProgramRun.UserEvent(run.Get<Control>("btn" + part), "OnClick");
+					ProgramRun.UserEvent(run.Get<Control>("btn" + part), "OnClick");
+					run.Get<ComboBox>("cbx" + part).SelectedItem = "Modra";
+				}
+				run.Setup.Close();
+				Assert.Equal(Color.FromArgb(192, 224, 255).ToArgb(), run.Page(0).BackColor.ToArgb());
+				Assert.Equal(Color.FromArgb(192, 224, 255).ToArgb(), run.Page(0).ForeColor.ToArgb());
 			}, dialog =>
 			{
 				captions = new[] { dialog.Text, dialog.Controls[13].Text, dialog.Controls[14].Text, dialog.Controls[15].Text, dialog.Menu.MenuItems[0].Text, dialog.Menu.MenuItems[1].Text };
@@ -170,6 +181,27 @@ namespace WMMNotes.Tests
 				Assert.False(run.Get<CheckBox>("chxsip").Checked);
 				Assert.True(run.Get<CheckBox>("chxminimize").Checked);
 			});
+		}
+
+		[Fact]
+		public void A_settings_or_colours_file_that_fails_to_read_is_closed_for_the_next_reader()
+		{
+			ProgramRun.SetIni(5, "x");
+			ProgramRun run = ProgramRun.Start(r => Assert.Equal("Nastavenie", r.Setup.Text), errors: true);
+			Assert.Contains("_nacitajnastavenie", Assert.Single(run.Errors));
+			ProgramRun.Fresh();
+			string colours = Path.Combine(ProgramRun.Dir, "Lang", "SK_colors.lng");
+			byte[] shipped = File.ReadAllBytes(colours);
+			File.AppendAllText(colours, "\r\n\r\n");
+			try
+			{
+				run = ProgramRun.Start(r => Assert.Equal(3, r.Tabs.TabCount), errors: true);
+			}
+			finally
+			{
+				File.WriteAllBytes(colours, shipped);
+			}
+			Assert.Contains("_nacitajfarby", Assert.Single(run.Errors));
 		}
 
 		[Fact]
