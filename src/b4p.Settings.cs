@@ -1,4 +1,3 @@
-#define PPC
 namespace Dbasic {
 using System;
 using System.IO;
@@ -12,67 +11,66 @@ using System.Windows.Forms;
 public partial class b4p{
 private string _nacitajnastavenie(){string retval="";
 
-        string var_pom="";string var_pomoc="";string var_stranka="";string var_stylimage="";
-        string var_poz="";string var_rgb="";string var_a1="";string var_x="";string var_style="";
-        string var_stylalign="";string var_stylcons="";
+        string var_pocet="";string var_value="";
+        string var_farba="";string var_subor="";string var_index="";
 
 try{
 // The settings file holds five header lines (language, icon, keyboard, minimize, page count) and
 // then a block for each page. A missing line reads as "@eof@" rather than null.
-var_x="WMMNotes.ini";htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_x),System.Text.Encoding.GetEncoding("UTF-8")));
+var_subor="WMMNotes.ini";htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_subor),System.Text.Encoding.GetEncoding("UTF-8")));
 var_jazyk=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_ikona=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_klavesnica=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_minimize=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-var_stranka=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_style= "0";
+var_pocet=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");var_index= "0";
 // The raw page count is returned so the caller can size the tabs. An empty count gives zero pages.
-retval=var_stranka;
+retval=var_pocet;
 // Each pass reads a fixed group of eight lines for one page: background RGB, text RGB, then six
 // raw values stored in columns 7, 0, 8, 9, 10 and 11, in that order. The file order must match
 // this exactly, or every later page shifts. With a page count of 3, the loop runs for rows 0, 1
 // and 2.
-for(double var_i2=(double.Parse(var_style))/*FROM*/;var_i2<=((var_stranka==""?0:double.Parse (var_stranka)) -1)/*TO*/;var_i2+=1){
-var_stylimage=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),1]=_str2rgb(var_stylimage);
+for(double var_i2=(double.Parse(var_index))/*FROM*/;var_i2<=((var_pocet==""?0:double.Parse (var_pocet)) -1)/*TO*/;var_i2+=1){
+var_value=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),1]=_str2rgb(var_value);
 // The flag is reset before each lookup because _dajindexf may set it. If it is still "false"
 // afterwards, the colour was found in the named list and its index is stored with column 3 as
 // "false". Otherwise index "0" is stored and column 3 is "true".
 var_inafarba="false";
 
- var_a1=((string[,])var_stranky)[(int)(double.Parse(var_style)),1];
-var_stylimage=_dajindexf(var_a1??"");
+ var_farba=((string[,])var_stranky)[(int)(double.Parse(var_index)),1];
+var_value=_dajindexf(var_farba??"");
 
 if((var_inafarba.CompareTo("false")) == 0){
-((string[,])var_stranky)[(int)(double.Parse(var_style)),2]=var_stylimage;
-((string[,])var_stranky)[(int)(double.Parse(var_style)),3]="false";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),2]=var_value;
+((string[,])var_stranky)[(int)(double.Parse(var_index)),3]="false";
 }
 else{
-((string[,])var_stranky)[(int)(double.Parse(var_style)),2]="0";
-((string[,])var_stranky)[(int)(double.Parse(var_style)),3]="true";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),2]="0";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),3]="true";
 }
-var_stylimage=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),4]=_str2rgb(var_stylimage);
+var_value=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),4]=_str2rgb(var_value);
 // This is the same reset and lookup as for the background colour, but for the text colour in
 // columns 4 to 6.
 var_inafarba="false";
 
- var_a1=((string[,])var_stranky)[(int)(double.Parse(var_style)),4];
-var_stylimage=_dajindexf(var_a1??"");
+ var_farba=((string[,])var_stranky)[(int)(double.Parse(var_index)),4];
+var_value=_dajindexf(var_farba??"");
 
 if((var_inafarba.CompareTo("false")) == 0){
-((string[,])var_stranky)[(int)(double.Parse(var_style)),5]=var_stylimage;
-((string[,])var_stranky)[(int)(double.Parse(var_style)),6]="false";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),5]=var_value;
+((string[,])var_stranky)[(int)(double.Parse(var_index)),6]="false";
 }
 else{
-((string[,])var_stranky)[(int)(double.Parse(var_style)),5]="0";
-((string[,])var_stranky)[(int)(double.Parse(var_style)),6]="true";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),5]="0";
+((string[,])var_stranky)[(int)(double.Parse(var_index)),6]="true";
 }
-((string[,])var_stranky)[(int)(double.Parse(var_style)),7]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),0]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),8]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),9]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),10]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-((string[,])var_stranky)[(int)(double.Parse(var_style)),11]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),7]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),0]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),8]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),9]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),10]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
+((string[,])var_stranky)[(int)(double.Parse(var_index)),11]=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
 // The row index is kept as a string and raised by one each pass. It is what addresses the row, not
 // the loop counter var_i2.
-var_style=((double.Parse(var_style))+1).ToString() ;
+var_index=((double.Parse(var_index))+1).ToString() ;
 }
 // The stream must be closed and removed from htStreams under the key "c1". Other readers add that
 // same key, and a second Add with a key already present would throw.
@@ -100,7 +98,7 @@ private string _jazyky(){string retval="";
 
 try{
 ((ArrayList)htControls["_arrjazyky"]).Clear();
-Other.FileSearch("_arrjazyky","" + b4pdir + "\\Lang\\","*_main.lng").ToString() ;
+Other.FileSearch("_arrjazyky","" + b4pdir + "\\Lang\\","*_main.lng");
 
 
 
@@ -125,7 +123,6 @@ return retval;
 catch(Exception err){ShowError(err,"_btnskry_click");return("");}
 }
 private string _rlistbox(string var_name,string var_index){string retval="";
-        string var_x="";string var_y="";string var_w="";string var_h="";
 
 try{
 ((CEnhancedListBox)htControls["_" + var_name.ToLower()]).Left=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),0]??"")));
@@ -177,28 +174,27 @@ return retval;
 catch(Exception err){ShowError(err,"_kill");return("");}
 }
 private string _saddcheckbox(string var_parent,string var_name,string var_index,string var_text){string retval="";
-        string var_x="";string var_w="";string var_h="";
         string var_oparent="";
 
 try{
-var_oparent=var_parent.ToLower();;
+var_oparent=var_parent.ToLower();
 // Controls are looked up by "_" plus the lowercase name. The parent must already be registered
 // under that key.
-CEnhancedCheckBox var_wb =new CEnhancedCheckBox(this); var_wb.name="_" + var_name.ToLower();
-var_wb.Left=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),0]??"")));
-var_wb.Top=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),1]??"")));
-var_wb.Width=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),3]??"")));
-var_wb.Height=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),2]??"")));
+CEnhancedCheckBox var_checkbox =new CEnhancedCheckBox(this); var_checkbox.name="_" + var_name.ToLower();
+var_checkbox.Left=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),0]??"")));
+var_checkbox.Top=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),1]??"")));
+var_checkbox.Width=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),3]??"")));
+var_checkbox.Height=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),2]??"")));
 
-var_wb.Text=var_text;
-var_wb.BackColor=Color.FromArgb(-2830136);
-var_wb.ForeColor= Color.Black;
+var_checkbox.Text=var_text;
+var_checkbox.BackColor=Color.FromArgb(-2830136);
+var_checkbox.ForeColor= Color.Black;
 
-((Control)htControls["_" + var_oparent]).Controls.Add(var_wb);
+((Control)htControls["_" + var_oparent]).Controls.Add(var_checkbox);
 // Any earlier entry with the same name is removed first, so that re-creating a control replaces it
 // instead of throwing on a duplicate key.
-htControls.Remove(var_wb.name);htControls.Add(var_wb.name,var_wb);
-var_wb.AddEvents();
+htControls.Remove(var_checkbox.name);htControls.Add(var_checkbox.name,var_checkbox);
+var_checkbox.AddEvents();
 
 
 
@@ -208,18 +204,17 @@ return retval;
 }
 catch(Exception err){ShowError(err,"_saddcheckbox");return("");}
 }
-private string _nacitajfarby(){string retval="";
+private string _nacitajfarby(){
         string var_r="";string var_g="";string var_b="";string var_line="";
-        string var_a="";string var_a1="";string var_a2="";string var_index="";
-        string var_x="";
+        string var_index="";string var_subor="";
 
 try{
 // The colour list depends on the chosen language. If the file is absent, nothing is read and "0"
 // is returned.
-var_x=b4pdir+ "\\Lang\\" + var_jazyk + "_colors.lng";
-if((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var_x)).ToString().ToLower()).CompareTo("true")==0){
+var_subor=b4pdir+ "\\Lang\\" + var_jazyk + "_colors.lng";
+if((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,var_subor)).ToString().ToLower()).CompareTo("true")==0){
 var_index="0";
-htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_x),System.Text.Encoding.GetEncoding("UTF-8")));
+htStreams.Add("c1", new CStreamReader(Path.Combine(b4pdir,var_subor),System.Text.Encoding.GetEncoding("UTF-8")));
 // The first line is only a label for row 0. Its colour column is left empty, so only lines after
 // it carry "name;r;g;b".
 var_line=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
@@ -229,8 +224,7 @@ var_pomoc1=var_line.Split((";").ToCharArray());
 ((string[,])var_farby)[(int)(double.Parse(var_index)),1]= "";
 
 var_index=((double.Parse(var_index))+1).ToString() ;
-var_a =(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-var_line=var_a;
+var_line=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
 
 
 // Reading stops at "@eof@", which is the marker for end of file. Each line needs at least four ";"
@@ -244,8 +238,7 @@ var_r=((string[])var_pomoc1)[1];var_g=((string[])var_pomoc1)[2];var_b=((string[]
 ((string[,])var_farby)[(int)(double.Parse(var_index)),1]= Color.FromArgb((int)(double.Parse(var_r==""?"0":var_r)),(int)(double.Parse(var_g==""?"0":var_g)),(int)(double.Parse(var_b==""?"0":var_b))).ToArgb().ToString();
 
 var_index=((double.Parse(var_index))+1).ToString() ;
-var_a1 =(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
-var_line=var_a1;
+var_line=(((StreamReader)htStreams["c1"]).ReadLine()??"@eof@");
 }
 ;if(htStreams.Contains("c1")==true){((IStream)htStreams["c1"]).Close();htStreams.Remove("c1");System.GC.Collect();}
 
@@ -258,15 +251,15 @@ return var_index;
 catch(Exception err){if(htStreams.Contains("c1")==true){((IStream)htStreams["c1"]).Close();htStreams.Remove("c1");}ShowError(err,"_nacitajfarby");return("");}
 }
 private string _chxstylstrike_click(){string retval="";
-        string var_cislo="";
+        string var_index="";
 
 try{
 // The selected page number is turned back into a 0-based row of var_stranky. The strike flag goes
 // into column 11 as "true" or "false", and then the page is redrawn.
-var_cislo=((((double)((CEnhancedNumUpDown)htControls["_" + "numzalozka".ToLower()]).Value)-1)).ToString() ;
-((string[,])var_stranky)[(int)(double.Parse(var_cislo)),11]=((CEnhancedCheckBox)htControls["_" + "chxstylstrike".ToLower()]).Checked.ToString().ToLower();
+var_index=((((double)((CEnhancedNumUpDown)htControls["_" + "numzalozka".ToLower()]).Value)-1)).ToString() ;
+((string[,])var_stranky)[(int)(double.Parse(var_index)),11]=((CEnhancedCheckBox)htControls["_" + "chxstylstrike".ToLower()]).Checked.ToString().ToLower();
 
-_stranka(var_cislo);
+_stranka(var_index);
 
 
 
@@ -276,8 +269,8 @@ return retval;
 }
 catch(Exception err){ShowError(err,"_chxstylstrike_click");return("");}
 }
-private string _nastavpozadie(string var_pomoc){string retval="";
-        string var_ind="";string var_pom="";
+private string _nastavpozadie(string var_farba){string retval="";
+        string var_ind="";string var_type="";
 
 try{
 var_controls=Other.GetControls("");
@@ -286,23 +279,23 @@ var_ind= "0";
 // because the control type is never empty in practice.
 for(double var_i2=(double.Parse(var_ind))/*FROM*/;var_i2<=(((System.Array)var_controls).GetLength(0) -1)/*TO*/;var_i2+=1){
 bool isBreak2 = false;
-var_pom=Other.ControlType(((string[])var_controls)[(int)(double.Parse(var_ind))]??"");
+var_type=Other.ControlType(((string[])var_controls)[(int)(double.Parse(var_ind))]??"");
 do{
-if((var_pom.CompareTo("Label")==0)||(var_pom.CompareTo("CheckBox")==0)){
-((Control)htControls["_" + (((string[])var_controls)[(int)(double.Parse(var_ind))]??"").ToLower()]).BackColor=Color.FromArgb((int)(var_pomoc==""?0:double.Parse(var_pomoc)));
+if((var_type.CompareTo("Label")==0)||(var_type.CompareTo("CheckBox")==0)){
+((Control)htControls["_" + (((string[])var_controls)[(int)(double.Parse(var_ind))]??"").ToLower()]).BackColor=Color.FromArgb((int)(var_farba==""?0:double.Parse(var_farba)));
 isBreak2=true;
 }
-if(isBreak2 || (var_pom.CompareTo("")!=0))break;
-var_pom="0";
+if(isBreak2 || (var_type.CompareTo("")!=0))break;
+var_type="0";
 }while(true);
 var_ind=((double.Parse(var_ind))+1).ToString() ;
 }
-((Control)_frmmain).BackColor=Color.FromArgb((int)(var_pomoc==""?0:double.Parse(var_pomoc)));
-((Control)_frmsetup).BackColor=Color.FromArgb((int)(var_pomoc==""?0:double.Parse(var_pomoc)));
+((Control)_frmmain).BackColor=Color.FromArgb((int)(var_farba==""?0:double.Parse(var_farba)));
+((Control)_frmsetup).BackColor=Color.FromArgb((int)(var_farba==""?0:double.Parse(var_farba)));
 var_ind= "0";
 // Each tab page is coloured by index, from 0 to PageCount-1.
 for(double var_i2=(double.Parse(var_ind))/*FROM*/;var_i2<=(_tabzalozky.PageCount() -1)/*TO*/;var_i2+=1){
-_tabzalozky.SetColor((int)(double.Parse(var_ind)),Color.FromArgb((int)(var_pomoc==""?0:double.Parse(var_pomoc))));
+_tabzalozky.SetColor((int)(double.Parse(var_ind)),Color.FromArgb((int)(var_farba==""?0:double.Parse(var_farba))));
 var_ind=((double.Parse(var_ind))+1).ToString() ;
 }
 
@@ -312,18 +305,18 @@ return retval;
 catch(Exception err){ShowError(err,"_nastavpozadie");return("");}
 }
 private string _btnabout_click(){string retval="";
-        string var_pom="";
+        string var_text="";
 
 try{
-var_pom="ZALRELIN Notes " + var_verzia;
-var_pom=var_pom + "\r\n" + var_txt_dakujem;
-var_pom=var_pom + "\r\n-------------------\r\n" + var_txt_autor + ": Sample Author";
-var_pom=var_pom + "\r\nauthor@notes.example";
-var_pom=var_pom + "\r\n" + var_txt_design + ": sampledesigner";
-var_pom=var_pom + "\r\n-------------------\r\nwww.notes.example";
-var_pom=var_pom + "\r\n-------------------\r\n" + var_txt_jazyk + " - " + var_txt_preklad ;
+var_text="ZALRELIN Notes " + var_verzia;
+var_text=var_text + "\r\n" + var_txt_dakujem;
+var_text=var_text + "\r\n-------------------\r\n" + var_txt_autor + ": Sample Author";
+var_text=var_text + "\r\nauthor@notes.example";
+var_text=var_text + "\r\n" + var_txt_design + ": sampledesigner";
+var_text=var_text + "\r\n-------------------\r\nwww.notes.example";
+var_text=var_text + "\r\n-------------------\r\n" + var_txt_jazyk + " - " + var_txt_preklad ;
 
-  ((int)(MessageBox.Show(var_pom,"ZALRELIN Shops",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1))).ToString() ;
+MessageBox.Show(var_text,"ZALRELIN Shops",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 
 
 
@@ -334,7 +327,7 @@ return retval;
 catch(Exception err){ShowError(err,"_btnabout_click");return("");}
 }
 private string _farbaokolia(){string retval="";
-        string var_pomoc="";string var_key="";
+        string var_index="";string var_key="";
 
 try{
 if((cPPC.ToLower()).CompareTo("true")==0){
@@ -346,13 +339,13 @@ var_key="System\\GWE";
 // Reads the system colour table as raw bytes with four bytes per entry. Entry 15 starts at byte
 // offset 60, and its first three bytes are used as R, G and B.
 var_binary=_reg.GetValue(var_key,"SysColor");
-var_pomoc="15";
+var_index="15";
 
 
 // The key is released before the bytes are used. From here on only the copy in var_binary is read.
 if(null!=_reg){((IDisposable) _reg).Dispose();};
 
-retval=Color.FromArgb((int)(((byte[])var_binary) [(int)(4*(double.Parse(var_pomoc==""?"0":var_pomoc)) +0) ]),(int)(((byte[])var_binary) [(int)(4*(double.Parse(var_pomoc==""?"0":var_pomoc)) +1)]) ,(int)(((byte[])var_binary) [(int)(4*(double.Parse(var_pomoc==""?"0":var_pomoc)) +2) ])).ToArgb().ToString();
+retval=Color.FromArgb((int)(((byte[])var_binary) [(int)(4*(double.Parse(var_index==""?"0":var_index)) +0) ]),(int)(((byte[])var_binary) [(int)(4*(double.Parse(var_index==""?"0":var_index)) +1)]) ,(int)(((byte[])var_binary) [(int)(4*(double.Parse(var_index==""?"0":var_index)) +2) ])).ToArgb().ToString();
 }
 else{
 // Off the device there is no registry to read, so a fixed light grey is used instead.
@@ -393,25 +386,24 @@ return retval;
 catch(Exception err){ShowError(err,"_frmsetup_show");return("");}
 }
 private string _saddimagebutton(string var_parent,string var_name,string var_index,string var_text){string retval="";
-        string var_x="";string var_w="";string var_h="";string var_pom="";
         string var_oparent="";
 
 try{
-var_oparent=var_parent.ToLower();;
+var_oparent=var_parent.ToLower();
 // Layout and registration follow the same pattern as _saddcheckbox.
-CEnhancedImageButton var_wb =new CEnhancedImageButton(this); var_wb.name="_" + var_name.ToLower();
-var_wb.Left=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),0]??"")));
-var_wb.Top=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),1]??"")));
-var_wb.Width=(int)(double.Parse(_sx( ((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),3]??"")));
-var_wb.Height=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),2]??"")));
+CEnhancedImageButton var_button =new CEnhancedImageButton(this); var_button.name="_" + var_name.ToLower();
+var_button.Left=(int)(double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),0]??"")));
+var_button.Top=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),1]??"")));
+var_button.Width=(int)(double.Parse(_sx( ((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),3]??"")));
+var_button.Height=(int)(double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0:double.Parse(var_index)),2]??"")));
 
-var_wb.Text=var_text;
-var_wb.BackColor=Color.FromArgb(-2830136);
-var_wb.ForeColor= Color.Black;
+var_button.Text=var_text;
+var_button.BackColor=Color.FromArgb(-2830136);
+var_button.ForeColor= Color.Black;
 
-((Control)htControls["_" + var_oparent]).Controls.Add(var_wb);
-htControls.Remove(var_wb.name);htControls.Add(var_wb.name,var_wb);
-var_wb.AddEvents();
+((Control)htControls["_" + var_oparent]).Controls.Add(var_button);
+htControls.Remove(var_button.name);htControls.Add(var_button.name,var_button);
+var_button.AddEvents();
 
 
 
