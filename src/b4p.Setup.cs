@@ -1,26 +1,12 @@
 namespace Dbasic {
     using System;
     using System.IO;
-    using System.Text;
     using System.Drawing;
-    using System.IO.Ports;
-    using System.Runtime.InteropServices;
-    using System.Net.Sockets;
-    using System.Collections.Generic;
-    using System.Security.Cryptography;
     using Dbasic.EnhancedControls;
     using System.Windows.Forms;
-    using Microsoft.WindowsCE.Forms;
-    using Microsoft.Win32;
-    using System.Drawing.Design;
     public partial class b4p {
         private string _zmena_jazyka(string var_psubor) {
-            String var_ctl = "";
-            String var_sslovo = "";
-            String var_value = "";
-            
-            String var_cbxtp = "";
-            String var_scbxsb = "";
+            String var_item = "";
             try {
             // The language file is read strictly line by line. Each ReadLine below fills one fixed
             // slot, so the line order in the file must match the order of the statements. If a
@@ -34,7 +20,7 @@ namespace Dbasic {
             this.var_txt_autor = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             this.var_txt_design = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             this.var_txt_dakujem = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
-            ((Control) _frmsetup).Text = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
+            _frmsetup.Text = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             ((CEnhancedLabel) htControls["_" + "lbljazyk".ToLower(cul)]).Text = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             ((CEnhancedLabel) htControls["_" + "lblpocetzal".ToLower(cul)]).Text = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             ((CEnhancedLabel) htControls["_" + "lblcislotab".ToLower(cul)]).Text = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
@@ -56,11 +42,11 @@ namespace Dbasic {
             this.var_txt_unselect_all = ((StreamReader) htStreams["c1"]).ReadLine() ?? "@eof@";
             // The old menu entries are removed before the five texts just read are added. Without
             // this step, each language change would append another full set of entries.
-            var_ctl = (_popup.Count - 1).ToString(cul);
+            var_item = (_popup.Count - 1).ToString(cul);
             // Counts down from the last index so each RemoveItem call leaves the lower indices
             // unchanged. An empty menu gives Count - 1 = -1, so the loop body never runs.
-            for(double var_krok = -1;double.Parse(var_ctl, cul) >= 0;var_ctl = (double.Parse(var_ctl, cul) + var_krok).ToString(cul)) {
-                _popup.RemoveItem((int)(var_ctl == "" ? 0d : double.Parse(var_ctl, cul)));
+            for(double var_krok = -1;double.Parse(var_item, cul) >= 0;var_item = (double.Parse(var_item, cul) + var_krok).ToString(cul)) {
+                _popup.RemoveItem((int)(var_item == "" ? 0d : double.Parse(var_item, cul)));
                 }
             this._popup.AddItem(var_txt_copy);
             this._popup.AddItem(var_txt_cut);
@@ -105,14 +91,13 @@ namespace Dbasic {
         ///Farby si vyberaco
         ///</summary>
         private string _btnfarbazal_click() {
-            String var_nazfarby = "";
-            String var_bold = "";
+            String var_index = "";
             
             
             try {
             // This runs only when var_otvor is not "true". Any other value, including empty, opens
             // the dialog.
-            if((!(this.var_otvor.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+            if(this.var_otvor.ToLower(cul) != "true")
                 {
                     // The old entry is removed before a fresh dialog is added. Otherwise
                     // htControls.Add would throw a duplicate-key error on the second click.
@@ -123,11 +108,11 @@ namespace Dbasic {
                     // Dialog captions are set from the loaded language texts before the dialog is
                     // shown.
                     this._preloz_dialog();
-                    var_nazfarby = ((double)((CEnhancedNumUpDown) htControls["_" + "numzalozka".ToLower(cul)]).Value - 1).ToString(cul);
+                    var_index = ((double)((CEnhancedNumUpDown) htControls["_" + "numzalozka".ToLower(cul)]).Value - 1).ToString(cul);
                     // The dialog starts with the tab's stored ARGB value, held in column 1 of
                     // var_stranky. An empty value starts it at ARGB 0. Only a Show result of "1"
                     // stores the chosen colour.
-                    if(this._colordialog.Show(Color.FromArgb((int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 1]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 1], cul)))).ToString(cul) == "1")
+                    if(this._colordialog.Show(Color.FromArgb((int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_index, cul), 1]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_index, cul), 1], cul)))).ToString(cul) == "1")
                         {
                             // var_setup = "true" marks the next value-changed event as caused by
                             // code, so it can be skipped. Setting SelectedIndex here may raise
@@ -135,17 +120,17 @@ namespace Dbasic {
                             var_setup = "true";
                             ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = 0;
                             var_setup = "false";
-                            ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 1] = _colordialog.GetColor().ToArgb().ToString(cul);
-                            ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 2] = "0";
-                            ((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 3] = "true";
-                            this._stranka(var_nazfarby);
+                            ((string[,])var_stranky)[(int)double.Parse(var_index, cul), 1] = _colordialog.GetColor().ToArgb().ToString(cul);
+                            ((string[,])var_stranky)[(int)double.Parse(var_index, cul), 2] = "0";
+                            ((string[,])var_stranky)[(int)double.Parse(var_index, cul), 3] = "true";
+                            this._stranka(var_index);
                         }
                     // The dialog and helper objects are disposed after every open, so each click
                     // builds a new dialog.
-                    if(!((object) this._colordialog == null) && this._colordialog is System.IDisposable) ((System.IDisposable) (object) this._colordialog).Dispose();
-                    if(!((object) this._obj1 == null) && this._obj1 is System.IDisposable) ((System.IDisposable) (object) this._obj1).Dispose();
-                    if(!((object) this._obj2 == null) && this._obj2 is System.IDisposable) ((System.IDisposable) (object) this._obj2).Dispose();
-                    if(!((object) this._obj3 == null) && this._obj3 is System.IDisposable) ((System.IDisposable) (object) this._obj3).Dispose();
+                    if(this._colordialog != null) this._colordialog.Dispose();
+                    if(this._obj1 != null && this._obj1 is System.IDisposable) ((System.IDisposable) this._obj1).Dispose();
+                    if(this._obj2 != null && this._obj2 is System.IDisposable) ((System.IDisposable) this._obj2).Dispose();
+                    if(this._obj3 != null && this._obj3 is System.IDisposable) ((System.IDisposable) this._obj3).Dispose();
                 }
             } catch(Exception e){ShowError(e, "_btnfarbazal_click"); return "";}
             return "";
@@ -160,7 +145,6 @@ namespace Dbasic {
         }
         private string _nacitajjazyk() {
             String var_psubor = "";
-            String var_txt = "";
             try {
             // Only the first line of the ini file is read. It holds the language value kept in
             // var_jazyk.
@@ -177,9 +161,9 @@ namespace Dbasic {
             return "";
         }
         /// <summary>
-        ///Naplni nastavenieaa.
+        ///Naplni nastavenie.
         ///</summary>
-        /// <param name="var_pocet"> Pocet zalozkaa.
+        /// <param name="var_pocet"> Pocet zaloziek.
         ///
         ///</param>
         private string _naplnnastavenie(String var_pocet) {
@@ -198,13 +182,11 @@ namespace Dbasic {
         }
         private string _btnsetup_click() {
             try {
-            ((CEnhancedForm) _frmsetup).show();
+            _frmsetup.show();
             } catch(Exception e){ShowError(e, "_btnsetup_click"); return "";}
             return "";
         }
         private string _naplnfarby() {
-            String var_favbn = "";
-            String var_fazaln = "";
             String var_i = "";
             try {
             ((CEnhancedCombo) htControls["_" + "cbxfarbapismo".ToLower(cul)]).Items.Clear();
@@ -232,12 +214,8 @@ namespace Dbasic {
             return "";
         }
         private string _saddtable(String var_parent, String var_name, String var_index) {
-            String var_w = "";
-            String var_h = "";
-            String var_l = "";
-            String var_t = "";
             try {
-            String var_ctl = var_parent.ToLower(cul);
+            String var_lparent = var_parent.ToLower(cul);
             CEnhancedTable var_table = new CEnhancedTable(this, "_" + var_name.ToLower(cul));
             // var_vobject row layout: column 0 = left, column 1 = top, column 2 = height, column 3
             // = width. X values scale with _sx and Y values with _sy.
@@ -245,7 +223,7 @@ namespace Dbasic {
             var_table.Top = (int)double.Parse(_sy(((string[,])var_vobject)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 1] ?? ""), cul);
             var_table.Width = (int)double.Parse(_sx(((string[,])var_vobject)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 3] ?? ""), cul);
             var_table.Height = (int)double.Parse(_sy(((string[,])var_vobject)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 2] ?? ""), cul);
-            ((Control) htControls["_" + var_ctl]).Controls.Add(var_table);
+            ((Control) htControls["_" + var_lparent]).Controls.Add(var_table);
             // Any earlier entry with this name is removed first, so re-creating the table replaces
             // it instead of throwing.
             htControls.Remove(var_table.name);
@@ -256,10 +234,6 @@ namespace Dbasic {
             return "";
         }
         private string _rnumupdown(String var_name, String var_index) {
-            String var_w = "";
-            String var_h = "";
-            String var_l = "";
-            String var_t = "";
             try {
             ((CEnhancedNumUpDown) htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(_sx(((string[,])var_vobject)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 0] ?? ""), cul);
             ((CEnhancedNumUpDown) htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(_sy(((string[,])var_vobject)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 1] ?? ""), cul);
@@ -271,7 +245,7 @@ namespace Dbasic {
         private string _frmmain_close() {
             try {
             // The main form is hidden on close unless var_ukonci is "true".
-            if((!(this.var_ukonci.ToLower(cul) == "true")).ToString(cul).ToLower(cul).ToLower(cul) == "true")
+            if(this.var_ukonci.ToLower(cul) != "true")
                 {
                     this._skry_okno();
                 }
@@ -280,7 +254,7 @@ namespace Dbasic {
         }
         private string _numpocetzal_valuechanged() {
             String var_pocetnum = "";
-            String var_pockoz = "";
+            String var_pocettab = "";
             String var_ilast = "";
             try {
             // A pending var_setup flag swallows exactly one change event and is then cleared.
@@ -290,10 +264,10 @@ namespace Dbasic {
                     return "";
                 }
             var_pocetnum = ((CEnhancedNumUpDown) htControls["_" + "numpocetzal".ToLower(cul)]).Value.ToString(cul);
-            var_pockoz = this._tabzalozky.PageCount().ToString(cul);
+            var_pocettab = this._tabzalozky.PageCount().ToString(cul);
             // Only one page is added or removed per event. This relies on the spinner changing by
             // 1 at a time. For example, going from 3 to 4 adds index 3, named "Page3".
-            if((var_pocetnum == "" ? 0d : double.Parse(var_pocetnum, cul)) > (var_pockoz == "" ? 0d : double.Parse(var_pockoz, cul)))
+            if((var_pocetnum == "" ? 0d : double.Parse(var_pocetnum, cul)) > (var_pocettab == "" ? 0d : double.Parse(var_pocettab, cul)))
                 {
                     var_ilast = ((var_pocetnum == "" ? 0d : double.Parse(var_pocetnum, cul))-1).ToString(cul);
                     this._pridajzalozku(var_ilast);
@@ -302,9 +276,9 @@ namespace Dbasic {
                     this._stranka(var_ilast);
                     ((CEnhancedNumUpDown) htControls["_" + "numzalozka".ToLower(cul)]).Maximum = (int)this._tabzalozky.PageCount();
                 }
-            if((var_pocetnum == "" ? 0d : double.Parse(var_pocetnum, cul)) < (var_pockoz == "" ? 0d : double.Parse(var_pockoz, cul)))
+            if((var_pocetnum == "" ? 0d : double.Parse(var_pocetnum, cul)) < (var_pocettab == "" ? 0d : double.Parse(var_pocettab, cul)))
                 {
-                    var_ilast = ((var_pockoz == "" ? 0d : double.Parse(var_pockoz, cul)) - 1).ToString(cul);
+                    var_ilast = ((var_pocettab == "" ? 0d : double.Parse(var_pocettab, cul)) - 1).ToString(cul);
                     ((CEnhancedTextBox) htControls["_" + ("txbmain" + var_ilast).ToLower(cul)]).Dispose();
                     htControls.Remove(((CEnhancedTextBox) htControls["_" + ("txbmain" + var_ilast).ToLower(cul)]).propName);
                     this._tabzalozky.RemoveTabPage((int)double.Parse(var_ilast, cul));
@@ -314,18 +288,6 @@ namespace Dbasic {
             return "";
         }
         private string _stranka(String var_index) {
-            String var_title = "";
-            String var_farbback = "";
-            String var_farbfront = "";
-            
-            String var_sfarbback = "";
-            String var_sfarbfront = "";
-            
-            String var_sstyle = "";
-            String var_bold = "";
-            String var_italic = "";
-            String var_underline = "";
-            String var_strikeout = "";
             try {
             ((CEnhancedTextBox) htControls["_" + ("txbmain" + var_index).ToLower(cul)]).BackColor = Color.FromArgb((int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 1]) ? 0d : double.Parse(((string[,])var_stranky)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 1], cul)));
             ((CEnhancedTextBox) htControls["_" + ("txbmain" + var_index).ToLower(cul)]).ForeColor = Color.FromArgb((int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 4]) ? 0d : double.Parse(((string[,])var_stranky)[(int)(var_index == "" ? 0d : double.Parse(var_index, cul)), 4], cul)));
@@ -364,12 +326,10 @@ namespace Dbasic {
             return "";
         }
         private string _cbxjazyk_selectionchanged(String var_index, String var_value) {
-            String var_favtxt = "";
-            String var_fazalnet = "";
-            String var_nazfarby = "";
+            String var_row = "";
             String var_psubor = "";
             try {
-            var_nazfarby = ((double)((CEnhancedNumUpDown) htControls["_" + "numzalozka".ToLower(cul)]).Value - 1).ToString(cul);
+            var_row = ((double)((CEnhancedNumUpDown) htControls["_" + "numzalozka".ToLower(cul)]).Value - 1).ToString(cul);
             // The first two characters of the combo value name the language file, for example
             // Lang\xx_main.lng.
             var_jazyk = this.Other.SubString(var_value, 0, 2);
@@ -381,8 +341,8 @@ namespace Dbasic {
             // refilled from var_farby.
             this._nacitajfarby();
             this._naplnfarby();
-            ((CEnhancedCombo) htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = (int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 5]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 5], cul));
-            ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = (int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 2]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_nazfarby, cul), 2], cul));
+            ((CEnhancedCombo) htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = (int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_row, cul), 5]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_row, cul), 5], cul));
+            ((CEnhancedCombo) htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = (int)(string.IsNullOrEmpty(((string[,])var_stranky)[(int)double.Parse(var_row, cul), 2]) ? 0d : double.Parse(((string[,])var_stranky)[(int)double.Parse(var_row, cul), 2], cul));
             } catch(Exception e){ShowError(e, "_cbxjazyk_selectionchanged"); return "";}
             return "";
         }
