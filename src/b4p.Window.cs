@@ -5,8 +5,6 @@ using Microsoft.WindowsCE.Forms;
 using System.Collections;
 using Dbasic.EnhancedControls;
 
-#pragma warning disable 0168
-
 namespace Dbasic
 {
 	public partial class b4p
@@ -18,23 +16,18 @@ namespace Dbasic
 		/// </summary>
 		private string _saddlabel(string var_parent, string var_name, string var_index, string var_text)
 		{
-			string var_width;
-			string var_top;
-			string var_height;
-			string var_left;
-
 			try
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
 				CEnhancedLabel var_vlabel = new CEnhancedLabel(this);
 				var_vlabel.name = "_" + (var_name.ToLower(cul));
-				var_vlabel.Left = (int)double.Parse(this._sx(var_left = ((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vlabel.Top = (int)double.Parse(this._sy(var_top = ((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vlabel.Width = (int)double.Parse(this._sx(var_width = ((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vlabel.Height = (int)double.Parse(this._sy(var_height = ((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_vlabel.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_vlabel.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_vlabel.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_vlabel.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
 				var_vlabel.Text = var_text;
-				var_vlabel.BackColor = Color.FromArgb((int)(-2830136));
+				var_vlabel.BackColor = Color.FromArgb(-2830136);
 				var_vlabel.ForeColor = Color.Black;
 				((Control)htControls["_" + var_lparent]).Controls.Add(var_vlabel);
 
@@ -137,22 +130,17 @@ namespace Dbasic
 
 		private string _saddcombobox(string var_parent, string var_name, string var_index)
 		{
-			string var_width;
-			string var_top;
-			string var_height;
-			string var_left;
-
 			try
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
 				CEnhancedCombo var_vcombo = new CEnhancedCombo(this);
 				var_vcombo.name = "_" + (var_name.ToLower(cul));
-				var_vcombo.Left = (int)double.Parse(this._sx(var_left = ((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vcombo.Top = (int)double.Parse(this._sy(var_top = ((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vcombo.Width = (int)double.Parse(this._sx(var_width = ((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vcombo.Height = (int)double.Parse(this._sy(var_height = ((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
-				var_vcombo.BackColor = Color.FromArgb((int)(-1));
+				var_vcombo.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_vcombo.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_vcombo.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_vcombo.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_vcombo.BackColor = Color.FromArgb(-1);
 				var_vcombo.ForeColor = Color.Black;
 				((Control)htControls["_" + var_lparent]).Controls.Add(var_vcombo);
 
@@ -178,19 +166,18 @@ namespace Dbasic
 		private string _uloznastavenie()
 		{
 			string var_index;
-			string var_obum;
-			string var_nastavenie;
+			string var_pocet;
 
 			try
 			{
-				this.htStreams.Add("c2", new CStreamWriter(System.IO.Path.Combine(this.b4pdir, (var_nastavenie = "WMMNotes.ini")), false, System.Text.Encoding.UTF8));
+				this.htStreams.Add("c2", new CStreamWriter(System.IO.Path.Combine(this.b4pdir, "WMMNotes.ini"), false, System.Text.Encoding.UTF8));
 				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(this.var_jazyk);
 				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(System.Convert.ToString(((CEnhancedCheckBox)htControls["_" + ("chxikona").ToLower(cul)]).Checked, cul).ToLower(cul));
 				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(System.Convert.ToString(((CEnhancedCheckBox)htControls["_" + ("chxsip").ToLower(cul)]).Checked, cul).ToLower(cul));
 				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(System.Convert.ToString(((CEnhancedCheckBox)htControls["_" + ("chxminimize").ToLower(cul)]).Checked, cul).ToLower(cul));
-				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine((var_obum = System.Convert.ToString(this._tabzalozky.PageCount(), cul)));
+				((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine((var_pocet = System.Convert.ToString(this._tabzalozky.PageCount(), cul)));
 				// Runs from 0 to page count minus 1. With 3 pages it writes 5 + 3*8 = 29 lines.
-				for (var_index = "0"; double.Parse(var_index, cul) <= double.Parse(var_obum, cul) - 1; var_index = System.Convert.ToString(double.Parse(var_index, cul) + 1, cul))
+				for (var_index = "0"; double.Parse(var_index, cul) <= double.Parse(var_pocet, cul) - 1; var_index = System.Convert.ToString(double.Parse(var_index, cul) + 1, cul))
 				{
 					((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(this._color2str(((string[,])var_stranky)[int.Parse(var_index, cul), 1] ?? ""));
 					((System.IO.StreamWriter)this.htStreams["c2"]).WriteLine(this._color2str(((string[,])var_stranky)[int.Parse(var_index, cul), 4] ?? ""));
@@ -262,19 +249,14 @@ namespace Dbasic
 		/// </summary>
 		private string _rtextbox(string var_name, string var_index)
 		{
-			string var_width;
-			string var_top;
-			string var_height;
-			string var_left;
-
 			try
 			{
 
 				CEnhancedTextBox var_vtextbox = ((CEnhancedTextBox)this.htControls["_" + ((var_name).ToLower(cul))]);
-				var_vtextbox.Left = (int)double.Parse(this._sx(var_left = ((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vtextbox.Top = (int)double.Parse(this._sy(var_top = ((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vtextbox.Width = (int)double.Parse(this._sx(var_width = ((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vtextbox.Height = (int)double.Parse(this._sy(var_height = ((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_vtextbox.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_vtextbox.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_vtextbox.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_vtextbox.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
 				return "";
 			}
 			catch (System.Exception __ex)
@@ -289,19 +271,14 @@ namespace Dbasic
 		/// </summary>
 		private string _rtable(string var_name, string var_index)
 		{
-			string var_width;
-			string var_top;
-			string var_height;
-			string var_left;
-
 			try
 			{
 
 				CEnhancedTable var_vtable = ((CEnhancedTable)this.htControls["_" + ((var_name).ToLower(cul))]);
-				var_vtable.Left = (int)double.Parse(this._sx(var_left = ((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vtable.Top = (int)double.Parse(this._sy(var_top = ((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vtable.Width = (int)double.Parse(this._sx(var_width = ((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vtable.Height = (int)double.Parse(this._sy(var_height = ((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_vtable.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_vtable.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_vtable.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_vtable.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
 				return "";
 			}
 			catch (System.Exception __ex)
@@ -318,8 +295,8 @@ namespace Dbasic
 		private string _formlib_resize()
 		{
 			string var_j;
-			string var_winiheight;
-			string var_winheight;
+			string var_tabheight;
+			string var_screenheight;
 
 			try
 			{
@@ -372,19 +349,19 @@ namespace Dbasic
 				{
 					if ((string.Compare(var_klavesnica.ToLower(cul), true.ToString(cul), true, cul) == 0 && string.Compare(((this._hw.SIPEnabled.ToString(cul))).ToLower(cul), true.ToString(cul), true, cul) == 0))
 					{
-						var_winheight = ((string[])var_screen)[3];
-						var_winiheight = (System.Convert.ToString(double.Parse(var_winheight, cul) - this._hw.SIPHeight - double.Parse(this._sy("2"), cul), cul));
+						var_screenheight = ((string[])var_screen)[3];
+						var_tabheight = (System.Convert.ToString(double.Parse(var_screenheight, cul) - this._hw.SIPHeight - double.Parse(this._sy("2"), cul), cul));
 					}
 					else
 					{
-						var_winheight = ((string[])var_screen)[3];
-						var_winiheight = (System.Convert.ToString(double.Parse(var_winheight, cul) - double.Parse(this._sy("28"), cul), cul));
+						var_screenheight = ((string[])var_screen)[3];
+						var_tabheight = (System.Convert.ToString(double.Parse(var_screenheight, cul) - double.Parse(this._sy("28"), cul), cul));
 					}
 				}
 				else
 				{
-					var_winheight = ((string[])var_screen)[3];
-					var_winiheight = (System.Convert.ToString(double.Parse(var_winheight, cul) - double.Parse(this._sy("28"), cul), cul));
+					var_screenheight = ((string[])var_screen)[3];
+					var_tabheight = (System.Convert.ToString(double.Parse(var_screenheight, cul) - double.Parse(this._sy("28"), cul), cul));
 				}
 
 				// var_screen[4] is the screen width, so the tab control is 2 scaled units narrower
@@ -392,7 +369,7 @@ namespace Dbasic
 				this._tabzalozky.Left = (int)double.Parse(this._sx("1"), cul);
 				this._tabzalozky.Top = (int)double.Parse(this._sy("1"), cul);
 				this._tabzalozky.Width = (int)(double.Parse(((string[])var_screen)[4], cul) - double.Parse(this._sx("2"), cul));
-				this._tabzalozky.Height = (int)double.Parse(var_winiheight, cul);
+				this._tabzalozky.Height = (int)double.Parse(var_tabheight, cul);
 				// Each page's text box fills its page, minus 2 in width and 20 in height for the
 				// tab strip.
 				for (var_j = "0"; double.Parse(var_j, cul) <= this._tabzalozky.PageCount() - 1; var_j = System.Convert.ToString(double.Parse(var_j, cul) + 1, cul))
@@ -436,22 +413,17 @@ namespace Dbasic
 
 		private string _saddpanel(string var_parent, string var_name, string var_index)
 		{
-			string var_width;
-			string var_top;
-			string var_height;
-			string var_left;
-
 			try
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
 				CEnhancedPanel var_vpanel = new CEnhancedPanel(this);
 				var_vpanel.name = "_" + (var_name.ToLower(cul));
-				var_vpanel.Left = (int)double.Parse(this._sx(var_left = ((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vpanel.Top = (int)double.Parse(this._sy(var_top = ((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vpanel.Width = (int)double.Parse(this._sx(var_width = ((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vpanel.Height = (int)double.Parse(this._sy(var_height = ((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
-				var_vpanel.BackColor = Color.FromArgb((int)(-1));
+				var_vpanel.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_vpanel.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_vpanel.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_vpanel.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_vpanel.BackColor = Color.FromArgb(-1);
 				((Control)htControls["_" + var_lparent]).Controls.Add(var_vpanel);
 
 
@@ -475,7 +447,7 @@ namespace Dbasic
 		{
 			try
 			{
-				this.inputPanel.Enabled = bool.Parse(false.ToString(cul).ToLower(cul));
+				this.inputPanel.Enabled = false;
 
 				_uloz_poznamky();
 
