@@ -25,23 +25,23 @@ namespace Dbasic
 		/// </summary>
 		private string _uloz_poznamky()
 		{
-			string retval = "";
-			string c = "";
+			string path = "";
+			string number = "";
 			try
 			{
-				c = "1";
-				// i runs from 1 to PageCount inclusive, and c mirrors it as a string for the file
-				// name.
-				double i = double.Parse(c, cul);
+				number = "1";
+				// i runs from 1 to PageCount inclusive, and number mirrors it as a string for the
+				// file name.
+				double i = double.Parse(number, cul);
 				while (i <= this._tabzalozky.PageCount())
 				{
-					// retval already begins with b4pdir. If b4pdir is a rooted path, Path.Combine
-					// returns retval unchanged.
-					retval = this.b4pdir + "\\Data\\notes" + c + ".txt";
+					// path already begins with b4pdir. If b4pdir is a rooted path, Path.Combine
+					// returns path unchanged.
+					path = this.b4pdir + "\\Data\\notes" + number + ".txt";
 					// The stream is always registered under the same key "c4". It must be removed
 					// again before the next iteration adds it.
-					this.htStreams.Add("c4", new CStreamWriter(Path.Combine(this.b4pdir, retval), false, System.Text.Encoding.UTF8));
-					((StreamWriter)this.htStreams["c4"]).WriteLine(((Control)(CEnhancedTextBox)this.htControls["_" + ("txbmain" + ((c == "" ? 0.0 : double.Parse(c, cul)) - 1.0).ToString(cul)).ToLower(cul)]).Text);
+					this.htStreams.Add("c4", new CStreamWriter(Path.Combine(this.b4pdir, path), false, System.Text.Encoding.UTF8));
+					((StreamWriter)this.htStreams["c4"]).WriteLine(((CEnhancedTextBox)this.htControls["_" + ("txbmain" + ((number == "" ? 0.0 : double.Parse(number, cul)) - 1.0).ToString(cul)).ToLower(cul)]).Text);
 					// Closing and removing the entry frees the key for the next page and releases
 					// the file before the next one is opened.
 					if (this.htStreams.Contains("c4"))
@@ -51,15 +51,15 @@ namespace Dbasic
 						GC.Collect();
 					}
 					i = i + 1.0;
-					c = i.ToString(cul);
+					number = i.ToString(cul);
 				}
 				// Always returns "", including after a failure, which is only reported through
 				// ShowError.
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_uloz_poznamky");
+				this.ShowError(ex, "_uloz_poznamky");
 				return "";
 			}
 		}
@@ -86,9 +86,9 @@ namespace Dbasic
 				((CEnhancedImageButton)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_rimagebutton");
+				this.ShowError(ex, "_rimagebutton");
 				return "";
 			}
 		}
@@ -99,37 +99,37 @@ namespace Dbasic
 		private string _hw_sipchanged()
 		{
 			string screenHeight = "";
-			string c = "";
-			string i = "";
+			string reserved = "";
+			string index = "";
 			try
 			{
-				i = "0";
-				double j = double.Parse(i, cul);
-				while (j <= (double)this._tabzalozky.PageCount() - 1.0)
+				index = "0";
+				double i = double.Parse(index, cul);
+				while (i <= (double)this._tabzalozky.PageCount() - 1.0)
 				{
 					// With the panel open, its height plus a scaled 2 is reserved. With it closed,
 					// a scaled 28 is reserved.
-					if (this._hw.SIPEnabled.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+					if (this._hw.SIPEnabled.ToString(cul).ToLower(cul) == "true")
 					{
-						c = (this._hw.SIPHeight + double.Parse(this._sy("2"), cul)).ToString(cul);
+						reserved = (this._hw.SIPHeight + double.Parse(this._sy("2"), cul)).ToString(cul);
 					}
 					else
 					{
-						c = this._sy("28");
+						reserved = this._sy("28");
 					}
 					// var_screen[3] is the usable height set by _setcontrolsize. The tab height
 					// works out the same on every pass, and only the text box differs per page.
 					screenHeight = ((string[])this.var_screen)[3];
-					this._tabzalozky.Height = (int)((screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, cul)) - (c == "" ? 0.0 : double.Parse(c, cul)));
-					((Control)(CEnhancedTextBox)this.htControls["_" + ("txbmain" + i).ToLower(cul)]).Height = (int)((double)this._tabzalozky.Height - double.Parse(this._sy("20"), cul));
-					j = j + 1.0;
-					i = j.ToString(cul);
+					this._tabzalozky.Height = (int)((screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, cul)) - (reserved == "" ? 0.0 : double.Parse(reserved, cul)));
+					((CEnhancedTextBox)this.htControls["_" + ("txbmain" + index).ToLower(cul)]).Height = (int)((double)this._tabzalozky.Height - double.Parse(this._sy("20"), cul));
+					i = i + 1.0;
+					index = i.ToString(cul);
 				}
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_hw_sipchanged");
+				this.ShowError(ex, "_hw_sipchanged");
 				return "";
 			}
 		}
@@ -146,18 +146,18 @@ namespace Dbasic
 			try
 			{
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				((CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				((CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				((CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)(CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((CEnhancedImage)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_rimage");
+				this.ShowError(ex, "_rimage");
 				return "";
 			}
 		}
@@ -168,10 +168,9 @@ namespace Dbasic
 		/// </summary>
 		private string _btnfarbapismo_click()
 		{
-			string result2;
 			try
 			{
-				string retval = "";
+				string page = "";
 				string colorText = "";
 				if (this.var_otvor.ToLower(cul) != "true")
 				{
@@ -187,8 +186,8 @@ namespace Dbasic
 					this._preloz_dialog();
 					// The numeric control is 1-based and var_stranky rows are 0-based, so page 1
 					// is row 0.
-					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
-					colorText = ((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4];
+					page = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					colorText = ((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 4];
 					// The dialog opens on the page's stored ARGB colour from column 4. An empty
 					// value gives 0. A result of "1" means a colour was accepted.
 					if (this._colordialog.Show(Color.FromArgb((int)(colorText == null ? 0.0 : double.Parse(colorText == "" ? "0" : colorText, cul)))).ToString(cul) == "1")
@@ -198,18 +197,18 @@ namespace Dbasic
 						// clears the flag instead of reopening this dialog. It is cleared here too,
 						// for a combo already at 0 raises no change event.
 						this.var_setup = "true";
-						((ListControl)(CEnhancedCombo)this.htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
+						((CEnhancedCombo)this.htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
 						this.var_setup = "false";
-						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4] = this._colordialog.GetColor().ToArgb().ToString(cul);
-						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 5] = "0";
-						((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 6] = "true";
+						((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 4] = this._colordialog.GetColor().ToArgb().ToString(cul);
+						((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 5] = "0";
+						((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 6] = "true";
 						// Column 4 now holds the chosen ARGB, column 5 the combo index 0, and
 						// column 6 "true". The page is then redrawn from its row.
-						this._stranka(retval);
+						this._stranka(page);
 					}
-					if (this._colordialog != null && this._colordialog != null)
+					if (this._colordialog != null)
 					{
-						((IDisposable)this._colordialog).Dispose();
+						this._colordialog.Dispose();
 					}
 					if (this._obj1 != null && this._obj1 is IDisposable)
 					{
@@ -224,14 +223,13 @@ namespace Dbasic
 						((IDisposable)this._obj3).Dispose();
 					}
 				}
-				result2 = "";
+				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_btnfarbapismo_click");
-				result2 = "";
+				this.ShowError(ex, "_btnfarbapismo_click");
+				return "";
 			}
-			return result2;
 		}
 
 		/// <summary>
@@ -246,30 +244,30 @@ namespace Dbasic
 			string height = "";
 			try
 			{
-				string text = var_parent.ToLower(cul);
-				CEnhancedImage cEnhancedImage = new CEnhancedImage(this);
-				cEnhancedImage.name = "_" + var_name.ToLower(cul);
+				string parent = var_parent.ToLower(cul);
+				CEnhancedImage image = new CEnhancedImage(this);
+				image.name = "_" + var_name.ToLower(cul);
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)cEnhancedImage).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				image.Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)cEnhancedImage).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				image.Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)cEnhancedImage).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				image.Width = (int)double.Parse(this._sx(width ?? ""), cul);
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)cEnhancedImage).Height = (int)double.Parse(this._sy(height ?? ""), cul);
-				((Control)cEnhancedImage).BackColor = Color.Beige;
-				((Control)cEnhancedImage).ForeColor = Color.Black;
-				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedImage);
+				image.Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				image.BackColor = Color.Beige;
+				image.ForeColor = Color.Black;
+				((Control)this.htControls["_" + parent]).Controls.Add(image);
 				// Removing first lets a control re-added under the same name replace the old entry
 				// instead of failing on Add.
-				this.htControls.Remove(cEnhancedImage.name);
-				this.htControls.Add(cEnhancedImage.name, cEnhancedImage);
-				cEnhancedImage.AddEvents();
+				this.htControls.Remove(image.name);
+				this.htControls.Add(image.name, image);
+				image.AddEvents();
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_saddimage");
+				this.ShowError(ex, "_saddimage");
 				return "";
 			}
 		}
@@ -280,101 +278,101 @@ namespace Dbasic
 		/// </summary>
 		private string _setcontrolsize(string var_name)
 		{
-			string c = "";
-			string u = "";
-			string t = "";
-			string value2 = "";
+			string longSide = "";
+			string shortSide = "";
+			string swap = "";
+			string height = "";
 			try
 			{
-				((string[])((object)this.var_screen))[3] = (Screen.PrimaryScreen.Bounds.Height - 52).ToString(cul);
-				((string[])((object)this.var_screen))[4] = Screen.PrimaryScreen.Bounds.Width.ToString(cul);
+				((string[])this.var_screen)[3] = (Screen.PrimaryScreen.Bounds.Height - 52).ToString(cul);
+				((string[])this.var_screen)[4] = Screen.PrimaryScreen.Bounds.Width.ToString(cul);
 				// The 52 taken off the height is already in place before orientation is decided,
 				// so the comparisons below use the reduced height.
 				string screenHeight = ((string[])this.var_screen)[3];
 				string screenWidth = ((string[])this.var_screen)[4];
-				// Whatever the orientation, u is the shorter side and c the longer one.
+				// Whatever the orientation, shortSide is the shorter side and longSide the longer one.
 				if ((screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, cul)) < (screenWidth == null ? 0.0 : double.Parse(screenWidth == "" ? "0" : screenWidth, cul)))
 				{
-					((string[])((object)this.var_screen))[5] = "Landscape";
-					c = ((string[])this.var_screen)[4] ?? "";
-					u = ((string[])this.var_screen)[3] ?? "";
+					((string[])this.var_screen)[5] = "Landscape";
+					longSide = ((string[])this.var_screen)[4] ?? "";
+					shortSide = ((string[])this.var_screen)[3] ?? "";
 				}
 				else
 				{
-					((string[])((object)this.var_screen))[5] = "Portait";
-					u = ((string[])this.var_screen)[4] ?? "";
-					c = ((string[])this.var_screen)[3] ?? "";
+					((string[])this.var_screen)[5] = "Portrait";
+					shortSide = ((string[])this.var_screen)[4] ?? "";
+					longSide = ((string[])this.var_screen)[3] ?? "";
 				}
 				// Later checks overwrite earlier ones, so the last matching branch wins. For
-				// example, 240x320 becomes height 268, so u=240 and c=268, which gives QVGA with 1
-				// and 1.333.
-				if ((u == "" ? 0.0 : double.Parse(u, cul)) < 245.0)
+				// example, 240x320 becomes height 268, so shortSide=240 and longSide=268, which gives
+				// QVGA with 1 and 1.333.
+				if ((shortSide == "" ? 0.0 : double.Parse(shortSide, cul)) < 245.0)
 				{
-					if ((c == "" ? 0.0 : double.Parse(c, cul)) < 245.0)
+					if ((longSide == "" ? 0.0 : double.Parse(longSide, cul)) < 245.0)
 					{
-						((string[])((object)this.var_screen))[0] = "240x240";
-						((string[])((object)this.var_screen))[1] = "1";
-						((string[])((object)this.var_screen))[2] = "1";
+						((string[])this.var_screen)[0] = "240x240";
+						((string[])this.var_screen)[1] = "1";
+						((string[])this.var_screen)[2] = "1";
 					}
 					else
 					{
-						((string[])((object)this.var_screen))[0] = "QVGA";
-						((string[])((object)this.var_screen))[1] = "1";
-						((string[])((object)this.var_screen))[2] = "1.333";
+						((string[])this.var_screen)[0] = "QVGA";
+						((string[])this.var_screen)[1] = "1";
+						((string[])this.var_screen)[2] = "1.333";
 					}
 					// A short side under 245 with a long side over 320 gives WQVGA.
-					if ((c == "" ? 0.0 : double.Parse(c, cul)) > 320.0)
+					if ((longSide == "" ? 0.0 : double.Parse(longSide, cul)) > 320.0)
 					{
-						((string[])((object)this.var_screen))[0] = "WQVGA";
-						((string[])((object)this.var_screen))[1] = "1";
-						((string[])((object)this.var_screen))[2] = "1.666";
+						((string[])this.var_screen)[0] = "WQVGA";
+						((string[])this.var_screen)[1] = "1";
+						((string[])this.var_screen)[2] = "1.666";
 					}
 				}
 				// A side of exactly 245 matches neither this test nor the < 245 one, so [0] to [2]
 				// keep whatever they held before.
-				if ((u == "" ? 0.0 : double.Parse(u, cul)) > 245.0)
+				if ((shortSide == "" ? 0.0 : double.Parse(shortSide, cul)) > 245.0)
 				{
-					((string[])((object)this.var_screen))[0] = "SQVGA";
-					((string[])((object)this.var_screen))[1] = "1.333";
-					((string[])((object)this.var_screen))[2] = "1.333";
+					((string[])this.var_screen)[0] = "SQVGA";
+					((string[])this.var_screen)[1] = "1.333";
+					((string[])this.var_screen)[2] = "1.333";
 				}
-				// With 480x640, the height is 588, so u=480 and c=588, which gives VGA with 2 and
-				// 2.666. A c of exactly 650 stays SQVGA.
-				if ((u == "" ? 0.0 : double.Parse(u, cul)) > 320.0)
+				// With 480x640, the height is 588, so shortSide=480 and longSide=588, which gives VGA
+				// with 2 and 2.666. A longSide of exactly 650 stays SQVGA.
+				if ((shortSide == "" ? 0.0 : double.Parse(shortSide, cul)) > 320.0)
 				{
-					if ((c == "" ? 0.0 : double.Parse(c, cul)) < 650.0)
+					if ((longSide == "" ? 0.0 : double.Parse(longSide, cul)) < 650.0)
 					{
-						((string[])((object)this.var_screen))[0] = "VGA";
-						((string[])((object)this.var_screen))[1] = "2";
-						((string[])((object)this.var_screen))[2] = "2.666";
+						((string[])this.var_screen)[0] = "VGA";
+						((string[])this.var_screen)[1] = "2";
+						((string[])this.var_screen)[2] = "2.666";
 					}
-					if ((c == "" ? 0.0 : double.Parse(c, cul)) > 650.0)
+					if ((longSide == "" ? 0.0 : double.Parse(longSide, cul)) > 650.0)
 					{
-						((string[])((object)this.var_screen))[0] = "WVGA";
-						((string[])((object)this.var_screen))[1] = "2";
-						((string[])((object)this.var_screen))[2] = "3.333";
+						((string[])this.var_screen)[0] = "WVGA";
+						((string[])this.var_screen)[1] = "2";
+						((string[])this.var_screen)[2] = "3.333";
 					}
 				}
 				string resolution = ((string[])this.var_screen)[0] ?? "";
 				// VGA and WVGA lose another 52 from the usable height, so 588 becomes 536.
 				if (CompareEqual(resolution, "VGA") || CompareEqual(resolution, "WVGA"))
 				{
-					value2 = ((string[])this.var_screen)[3];
-					((string[])((object)this.var_screen))[3] = ((value2 == null ? 0.0 : double.Parse(value2 == "" ? "0" : value2, cul)) - 52.0).ToString(cul);
+					height = ((string[])this.var_screen)[3];
+					((string[])this.var_screen)[3] = ((height == null ? 0.0 : double.Parse(height == "" ? "0" : height, cul)) - 52.0).ToString(cul);
 				}
 				// The factors are stored for portrait. In landscape they are swapped so [1] still
 				// applies to the horizontal axis.
 				if (CompareEqual(((string[])this.var_screen)[5] ?? "", "Landscape"))
 				{
-					t = ((string[])this.var_screen)[1] ?? "";
-					((string[])((object)this.var_screen))[1] = ((string[])this.var_screen)[2] ?? "";
-					((string[])((object)this.var_screen))[2] = t;
+					swap = ((string[])this.var_screen)[1] ?? "";
+					((string[])this.var_screen)[1] = ((string[])this.var_screen)[2] ?? "";
+					((string[])this.var_screen)[2] = swap;
 				}
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_setcontrolsize");
+				this.ShowError(ex, "_setcontrolsize");
 				return "";
 			}
 		}
@@ -387,28 +385,28 @@ namespace Dbasic
 			string height = "";
 			try
 			{
-				string text = var_parent.ToLower(cul);
-				CEnhancedListBox cEnhancedListBox = new CEnhancedListBox(this);
-				cEnhancedListBox.name = "_" + var_name.ToLower(cul);
+				string parent = var_parent.ToLower(cul);
+				CEnhancedListBox listBox = new CEnhancedListBox(this);
+				listBox.name = "_" + var_name.ToLower(cul);
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)cEnhancedListBox).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				listBox.Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)cEnhancedListBox).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				listBox.Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)cEnhancedListBox).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				listBox.Width = (int)double.Parse(this._sx(width ?? ""), cul);
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)cEnhancedListBox).Height = (int)double.Parse(this._sy(height ?? ""), cul);
-				((Control)cEnhancedListBox).BackColor = Color.White;
-				((Control)cEnhancedListBox).ForeColor = Color.Black;
-				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedListBox);
-				this.htControls.Remove(cEnhancedListBox.name);
-				this.htControls.Add(cEnhancedListBox.name, cEnhancedListBox);
-				cEnhancedListBox.AddEvents();
+				listBox.Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				listBox.BackColor = Color.White;
+				listBox.ForeColor = Color.Black;
+				((Control)this.htControls["_" + parent]).Controls.Add(listBox);
+				this.htControls.Remove(listBox.name);
+				this.htControls.Add(listBox.name, listBox);
+				listBox.AddEvents();
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_saddlistbox");
+				this.ShowError(ex, "_saddlistbox");
 				return "";
 			}
 		}
@@ -425,26 +423,26 @@ namespace Dbasic
 			string top = "";
 			try
 			{
-				string text = var_parent.ToLower(cul);
-				CEnhancedNumUpDown cEnhancedNumUpDown = new CEnhancedNumUpDown(this);
-				cEnhancedNumUpDown.name = "_" + var_name.ToLower(cul);
+				string parent = var_parent.ToLower(cul);
+				CEnhancedNumUpDown numUpDown = new CEnhancedNumUpDown(this);
+				numUpDown.name = "_" + var_name.ToLower(cul);
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)cEnhancedNumUpDown).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				numUpDown.Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)cEnhancedNumUpDown).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				numUpDown.Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)cEnhancedNumUpDown).Width = (int)double.Parse(this._sx(width ?? ""), cul);
-				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedNumUpDown);
-				this.htControls.Remove(cEnhancedNumUpDown.name);
-				this.htControls.Add(cEnhancedNumUpDown.name, cEnhancedNumUpDown);
-				cEnhancedNumUpDown.AddEvents();
+				numUpDown.Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				((Control)this.htControls["_" + parent]).Controls.Add(numUpDown);
+				this.htControls.Remove(numUpDown.name);
+				this.htControls.Add(numUpDown.name, numUpDown);
+				numUpDown.AddEvents();
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)(CEnhancedNumUpDown)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((CEnhancedNumUpDown)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_saddnumupdown");
+				this.ShowError(ex, "_saddnumupdown");
 				return "";
 			}
 		}
@@ -455,10 +453,9 @@ namespace Dbasic
 		/// </summary>
 		private string _cbxfarbazal_selectionchanged(string var_index, string var_value)
 		{
-			string result2;
 			try
 			{
-				string retval = "";
+				string page = "";
 				// A "true" flag marks a change made by code, so it is consumed once and ignored.
 				if (this.var_setup.ToLower(cul) == "true")
 				{
@@ -470,18 +467,17 @@ namespace Dbasic
 				}
 				else
 				{
-					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
-					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 1] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
-					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 2] = var_index;
+					page = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 1] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
+					((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 2] = var_index;
 				}
-				result2 = "";
+				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_cbxfarbazal_selectionchanged");
-				result2 = "";
+				this.ShowError(ex, "_cbxfarbazal_selectionchanged");
+				return "";
 			}
-			return result2;
 		}
 
 		/// <summary>
@@ -490,21 +486,19 @@ namespace Dbasic
 		/// </summary>
 		private string _chxstylitalic_click()
 		{
-			string result2;
 			try
 			{
-				string retval = "";
-				retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
-				((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 10] = ((CEnhancedCheckBox)this.htControls["_" + "chxstylitalic".ToLower(cul)]).Checked.ToString(cul).ToLower(cul);
-				this._stranka(retval);
-				result2 = "";
+				string page = "";
+				page = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+				((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 10] = ((CEnhancedCheckBox)this.htControls["_" + "chxstylitalic".ToLower(cul)]).Checked.ToString(cul).ToLower(cul);
+				this._stranka(page);
+				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_chxstylitalic_click");
-				result2 = "";
+				this.ShowError(ex, "_chxstylitalic_click");
+				return "";
 			}
-			return result2;
 		}
 
 		/// <summary>
@@ -518,29 +512,29 @@ namespace Dbasic
 			string top = "";
 			try
 			{
-				string text = var_parent.ToLower(cul);
-				CEnhancedTextBox cEnhancedTextBox = new CEnhancedTextBox(this);
-				cEnhancedTextBox.name = "_" + var_name.ToLower(cul);
+				string parent = var_parent.ToLower(cul);
+				CEnhancedTextBox textBox = new CEnhancedTextBox(this);
+				textBox.name = "_" + var_name.ToLower(cul);
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)cEnhancedTextBox).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				textBox.Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)cEnhancedTextBox).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				textBox.Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)cEnhancedTextBox).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				textBox.Width = (int)double.Parse(this._sx(width ?? ""), cul);
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)cEnhancedTextBox).Height = (int)double.Parse(this._sy(height ?? ""), cul);
-				((Control)cEnhancedTextBox).Text = var_text;
-				((Control)cEnhancedTextBox).BackColor = Color.FromArgb(255, 255, 255);
-				((Control)cEnhancedTextBox).ForeColor = Color.Black;
-				((Control)this.htControls["_" + text]).Controls.Add((Control)cEnhancedTextBox);
-				this.htControls.Remove(cEnhancedTextBox.name);
-				this.htControls.Add(cEnhancedTextBox.name, cEnhancedTextBox);
-				cEnhancedTextBox.AddEvents();
+				textBox.Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				textBox.Text = var_text;
+				textBox.BackColor = Color.FromArgb(255, 255, 255);
+				textBox.ForeColor = Color.Black;
+				((Control)this.htControls["_" + parent]).Controls.Add(textBox);
+				this.htControls.Remove(textBox.name);
+				this.htControls.Add(textBox.name, textBox);
+				textBox.AddEvents();
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_saddtextbox");
+				this.ShowError(ex, "_saddtextbox");
 				return "";
 			}
 		}
@@ -554,18 +548,18 @@ namespace Dbasic
 			try
 			{
 				left = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 0];
-				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
+				((CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Left = (int)double.Parse(this._sx(left ?? ""), cul);
 				top = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1];
-				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
+				((CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Top = (int)double.Parse(this._sy(top ?? ""), cul);
 				width = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 3];
-				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
+				((CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Width = (int)double.Parse(this._sx(width ?? ""), cul);
 				height = ((string[,])this.var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 2];
-				((Control)(CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
+				((CEnhancedPanel)this.htControls["_" + var_name.ToLower(cul)]).Height = (int)double.Parse(this._sy(height ?? ""), cul);
 				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_rpanel");
+				this.ShowError(ex, "_rpanel");
 				return "";
 			}
 		}
@@ -576,10 +570,9 @@ namespace Dbasic
 		/// </summary>
 		private string _cbxfarbapismo_selectionchanged(string var_index, string var_value)
 		{
-			string result2;
 			try
 			{
-				string retval = "";
+				string page = "";
 				if (this.var_setup.ToLower(cul) == "true")
 				{
 					this.var_setup = "false";
@@ -590,18 +583,17 @@ namespace Dbasic
 				}
 				else
 				{
-					retval = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
-					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 4] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
-					((string[,])this.var_stranky)[(int)(retval == "" ? 0.0 : double.Parse(retval, cul)), 5] = var_index;
+					page = (((double)((CEnhancedNumUpDown)this.htControls["_" + "numzalozka".ToLower(cul)]).Value - 1.0)).ToString(cul);
+					((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 4] = ((string[,])this.var_farby)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, cul)), 1] ?? "";
+					((string[,])this.var_stranky)[(int)(page == "" ? 0.0 : double.Parse(page, cul)), 5] = var_index;
 				}
-				result2 = "";
+				return "";
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
-				this.ShowError(value, "_cbxfarbapismo_selectionchanged");
-				result2 = "";
+				this.ShowError(ex, "_cbxfarbapismo_selectionchanged");
+				return "";
 			}
-			return result2;
 		}
 	}
 }
