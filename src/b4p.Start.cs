@@ -17,7 +17,6 @@ namespace Dbasic
             string iconOffset = "";
             string counter = "";
             string tabCount = "";
-            string pageWidth = "";
             string posY = "";
             string screenHeight = "";
 
@@ -25,7 +24,7 @@ namespace Dbasic
             {
                 _frmmain.show();
                 _setcontrolsize("frmmain");
-                ((System.Windows.Forms.Control)_frmmain).Text = "WMMNotes " + var_verzia;
+                _frmmain.Text = "WMMNotes " + var_verzia;
                 System.Collections.ArrayList languages = new System.Collections.ArrayList();
                 // Each named control or list is removed before it is added. This keeps
                 // Hashtable.Add from throwing on a duplicate key if start-up runs again.
@@ -38,25 +37,25 @@ namespace Dbasic
                 // The object is registered under its name only if it is missing. This lets the
                 // shared handler MetapelEruim tell which object raised an event.
                 if (!this.CEnhancedObject.htShemotAzamim.Contains(this._hw))
-                    this.CEnhancedObject.htShemotAzamim.Add((object)this._hw, (object)"_hw");
+                    this.CEnhancedObject.htShemotAzamim.Add(this._hw, "_hw");
                 this._hw.SIPChanged += new EventHandler(this.CEnhancedObject.MetapelEruim);
                 htControls.Remove("_popup");
                 this._popup = new FormLib.ContextMenu();
                 htControls.Add("_popup", this._popup);
                 if (!this.CEnhancedObject.htShemotAzamim.Contains(this._popup))
-                    this.CEnhancedObject.htShemotAzamim.Add((object)this._popup, (object)"_popup");
+                    this.CEnhancedObject.htShemotAzamim.Add(this._popup, "_popup");
                 this._popup.Click += new EventHandler(this.CEnhancedObject.MetapelEruim);
                 htControls.Remove("_formlib");
-                this._formlib = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("frmmain"), (object)this);
+                this._formlib = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("frmmain"), this);
                 htControls.Add("_formlib", this._formlib);
                 if (!this.CEnhancedObject.htShemotAzamim.Contains(this._formlib))
-                    this.CEnhancedObject.htShemotAzamim.Add((object)this._formlib, (object)"_formlib");
+                    this.CEnhancedObject.htShemotAzamim.Add(this._formlib, "_formlib");
                 this._formlib.Resize += new EventHandler(this.CEnhancedObject.MetapelEruim);
                 htControls.Remove("_formlib_setup");
-                this._formlib_setup = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("frmsetup"), (object)this);
+                this._formlib_setup = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("frmsetup"), this);
                 htControls.Add("_formlib_setup", this._formlib_setup);
                 if (!this.CEnhancedObject.htShemotAzamim.Contains(this._formlib_setup))
-                    this.CEnhancedObject.htShemotAzamim.Add((object)this._formlib_setup, (object)"_formlib_setup");
+                    this.CEnhancedObject.htShemotAzamim.Add(this._formlib_setup, "_formlib_setup");
                 System.Collections.ArrayList images = new System.Collections.ArrayList();
                 string imagesKey = "_" + "imlobrazky".ToLower(cul);
                 htControls.Remove(imagesKey);
@@ -76,27 +75,26 @@ namespace Dbasic
                         path = b4pdir + "\\Pic\\img00" + counter + ".png";
                     else
                         path = b4pdir + "\\Pic\\img0" + counter + ".png";
-                    ((System.Collections.ArrayList)htControls["_imlobrazky"]).Add((object)this.Other.GetBitmapFromString(path));
-                    double next = imageIndex + 1.0;
-                    imageIndex = next;
-                    counter = next.ToString((System.IFormatProvider)cul);
+                    ((System.Collections.ArrayList)htControls["_imlobrazky"]).Add(this.Other.GetBitmapFromString(path));
+                    imageIndex = imageIndex + 1.0;
+                    counter = imageIndex.ToString((System.IFormatProvider)cul);
                 }
                 string parentName = "frmmain";
                 Dbasic.EnhancedControls.CEnhancedImage splash = new Dbasic.EnhancedControls.CEnhancedImage(this);
                 splash.name = "_" + "imgsplash".ToLower(cul);
-                ((System.Windows.Forms.Control)splash).Left = 0;
-                ((System.Windows.Forms.Control)splash).Top = 0;
+                splash.Left = 0;
+                splash.Top = 0;
                 // Column 4 of var_screen is used as the screen width and column 3 as the height. A
                 // null or empty entry becomes 0, so the splash gets no size instead of throwing.
                 screenWidth = ((string[])var_screen)[4];
-                ((System.Windows.Forms.Control)splash).Width = (int)(screenWidth == null ? 0.0 : double.Parse(screenWidth == "" ? "0" : screenWidth, (System.IFormatProvider)cul));
+                splash.Width = (int)(screenWidth == null ? 0.0 : double.Parse(screenWidth == "" ? "0" : screenWidth, (System.IFormatProvider)cul));
                 screenHeight = ((string[])var_screen)[3];
-                ((System.Windows.Forms.Control)splash).Height = (int)(screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, (System.IFormatProvider)cul));
-                ((System.Windows.Forms.Control)splash).BackColor = System.Drawing.Color.Beige;
-                ((System.Windows.Forms.Control)splash).ForeColor = System.Drawing.Color.Black;
-                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add((System.Windows.Forms.Control)splash);
+                splash.Height = (int)(screenHeight == null ? 0.0 : double.Parse(screenHeight == "" ? "0" : screenHeight, (System.IFormatProvider)cul));
+                splash.BackColor = System.Drawing.Color.Beige;
+                splash.ForeColor = System.Drawing.Color.Black;
+                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add(splash);
                 htControls.Remove(splash.name);
-                htControls.Add(splash.name, (object)splash);
+                htControls.Add(splash.name, splash);
                 splash.AddEvents();
                 ((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).MyImageMode = "cstretchimage";
                 bool found = false;
@@ -151,8 +149,8 @@ namespace Dbasic
                         break;
                     screenCase = "0";
                 }
-                ((System.Windows.Forms.Control)(Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Visible = bool.Parse("true".ToLower(cul));
-                ((System.Windows.Forms.Control)(Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Refresh();
+                ((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Visible = bool.Parse("true".ToLower(cul));
+                ((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Refresh();
                 // The order matters here. Settings, language and colours are loaded before the tab
                 // count is read. The tab control needs that count and the current screen factors.
                 _naplnnastavenie("9");
@@ -172,11 +170,7 @@ namespace Dbasic
                 this._tabzalozky = new TabControl.TabControl(mainForm, tabLeft, tabTop, tabWidth, (int)((tabScreenHeight == null ? 0.0 : double.Parse(tabScreenHeight == "" ? "0" : tabScreenHeight, (System.IFormatProvider)cul)) - double.Parse(_sy("28"), (System.IFormatProvider)cul)));
                 htControls.Add("_tabzalozky", this._tabzalozky);
                 if (!this.CEnhancedObject.htShemotAzamim.Contains(this._tabzalozky))
-                    this.CEnhancedObject.htShemotAzamim.Add((object)this._tabzalozky, (object)"_tabzalozky");
-                // This pageWidth and posY are not used further down. posY is worked out again from
-                // the screen height before the buttons are placed.
-                pageWidth = (this._tabzalozky.Width - double.Parse(_sx("2"), (System.IFormatProvider)cul)).ToString((System.IFormatProvider)cul);
-                posY = (this._tabzalozky.Height - double.Parse(_sy("24"), (System.IFormatProvider)cul)).ToString((System.IFormatProvider)cul);
+                    this.CEnhancedObject.htShemotAzamim.Add(this._tabzalozky, "_tabzalozky");
                 counter = "0";
                 double tabIndex = double.Parse(counter, (System.IFormatProvider)cul);
                 while (tabIndex <= (tabCount == "" ? 0.0 : double.Parse(tabCount, (System.IFormatProvider)cul)) - 1.0)
@@ -184,9 +178,8 @@ namespace Dbasic
                     // Adds one tab for each saved page. An empty or zero count adds no tabs, and
                     // the next loop and the page selector maximum then follow PageCount.
                     _pridajzalozku(counter);
-                    double next = tabIndex + 1.0;
-                    tabIndex = next;
-                    counter = next.ToString((System.IFormatProvider)cul);
+                    tabIndex = tabIndex + 1.0;
+                    counter = tabIndex.ToString((System.IFormatProvider)cul);
                 }
                 counter = "0";
                 double pageIndex = double.Parse(counter, (System.IFormatProvider)cul);
@@ -195,9 +188,8 @@ namespace Dbasic
                 while (pageIndex <= this._tabzalozky.PageCount() - 1.0)
                 {
                     _stranka(counter);
-                    double next = pageIndex + 1.0;
-                    pageIndex = next;
-                    counter = next.ToString((System.IFormatProvider)cul);
+                    pageIndex = pageIndex + 1.0;
+                    counter = pageIndex.ToString((System.IFormatProvider)cul);
                 }
                 // The setup form has to exist before the checkboxes and the numeric box below are
                 // looked up in htControls. Otherwise the lookups return null.
@@ -206,7 +198,7 @@ namespace Dbasic
                 ((Dbasic.EnhancedControls.CEnhancedCheckBox)htControls["_" + "chxikona".ToLower(cul)]).Checked = bool.Parse(var_ikona.ToLower(cul));
                 ((Dbasic.EnhancedControls.CEnhancedCheckBox)htControls["_" + "chxsip".ToLower(cul)]).Checked = bool.Parse(var_klavesnica.ToLower(cul));
                 ((Dbasic.EnhancedControls.CEnhancedCheckBox)htControls["_" + "chxminimize".ToLower(cul)]).Checked = bool.Parse(var_minimize.ToLower(cul));
-                ((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_" + "numzalozka".ToLower(cul)]).Maximum = (decimal)(int)(double)this._tabzalozky.PageCount();
+                ((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_" + "numzalozka".ToLower(cul)]).Maximum = this._tabzalozky.PageCount();
                 barScreenHeight = ((string[])var_screen)[3];
                 posY = ((barScreenHeight == null ? 0.0 : double.Parse(barScreenHeight == "" ? "0" : barScreenHeight, (System.IFormatProvider)cul)) - double.Parse(_sy("28"), (System.IFormatProvider)cul)).ToString((System.IFormatProvider)cul);
                 // Worked example: on VGA var_sadaikon is "1", so iconOffset is 5 and the setup
@@ -226,9 +218,9 @@ namespace Dbasic
                 // -2830136 is an ARGB int, so the alpha byte is 0xFF and the colour is opaque.
                 setupButton.BackColor = System.Drawing.Color.FromArgb(-2830136);
                 setupButton.ForeColor = System.Drawing.Color.Black;
-                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add((System.Windows.Forms.Control)setupButton);
+                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add(setupButton);
                 htControls.Remove(setupButton.name);
-                htControls.Add(setupButton.name, (object)setupButton);
+                htControls.Add(setupButton.name, setupButton);
                 setupButton.AddEvents();
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnsetup".ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(((System.Collections.ArrayList)htControls["_imlobrazky"])[(int)(6.0 + (iconOffset == "" ? 0.0 : double.Parse(iconOffset, (System.IFormatProvider)cul)))]);
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnsetup".ToLower(cul)]).imageMode = "ccenterimage";
@@ -243,9 +235,9 @@ namespace Dbasic
                 hideButton.Text = "";
                 hideButton.BackColor = System.Drawing.Color.FromArgb(-2830136);
                 hideButton.ForeColor = System.Drawing.Color.Black;
-                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add((System.Windows.Forms.Control)hideButton);
+                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add(hideButton);
                 htControls.Remove(hideButton.name);
-                htControls.Add(hideButton.name, (object)hideButton);
+                htControls.Add(hideButton.name, hideButton);
                 hideButton.AddEvents();
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnskry".ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(((System.Collections.ArrayList)htControls["_imlobrazky"])[(int)(7.0 + (iconOffset == "" ? 0.0 : double.Parse(iconOffset, (System.IFormatProvider)cul)))]);
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnskry".ToLower(cul)]).imageMode = "ccenterimage";
@@ -260,9 +252,9 @@ namespace Dbasic
                 exitButton.Text = "";
                 exitButton.BackColor = System.Drawing.Color.FromArgb(-2830136);
                 exitButton.ForeColor = System.Drawing.Color.Black;
-                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add((System.Windows.Forms.Control)exitButton);
+                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add(exitButton);
                 htControls.Remove(exitButton.name);
-                htControls.Add(exitButton.name, (object)exitButton);
+                htControls.Add(exitButton.name, exitButton);
                 exitButton.AddEvents();
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnkoniec".ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(((System.Collections.ArrayList)htControls["_imlobrazky"])[(int)(8.0 + (iconOffset == "" ? 0.0 : double.Parse(iconOffset, (System.IFormatProvider)cul)))]);
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnkoniec".ToLower(cul)]).imageMode = "ccenterimage";
@@ -277,9 +269,9 @@ namespace Dbasic
                 aboutButton.Text = "";
                 aboutButton.BackColor = System.Drawing.Color.FromArgb(-2830136);
                 aboutButton.ForeColor = System.Drawing.Color.Black;
-                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add((System.Windows.Forms.Control)aboutButton);
+                ((System.Windows.Forms.Control)htControls["_" + parentName]).Controls.Add(aboutButton);
                 htControls.Remove(aboutButton.name);
-                htControls.Add(aboutButton.name, (object)aboutButton);
+                htControls.Add(aboutButton.name, aboutButton);
                 aboutButton.AddEvents();
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnabout".ToLower(cul)]).MyBitmap = this.Other.GetBitmapFromString(((System.Collections.ArrayList)htControls["_imlobrazky"])[(int)(9.0 + (iconOffset == "" ? 0.0 : double.Parse(iconOffset, (System.IFormatProvider)cul)))]);
                 ((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_" + "btnabout".ToLower(cul)]).imageMode = "ccenterimage";
@@ -294,7 +286,7 @@ namespace Dbasic
                     this._notifyicon = new NotifyIconNS.NotifyIcon();
                     htControls.Add("_notifyicon", this._notifyicon);
                     if (!this.CEnhancedObject.htShemotAzamim.Contains(this._notifyicon))
-                        this.CEnhancedObject.htShemotAzamim.Add((object)this._notifyicon, (object)"_notifyicon");
+                        this.CEnhancedObject.htShemotAzamim.Add(this._notifyicon, "_notifyicon");
                     this._notifyicon.Click += new EventHandler(this.CEnhancedObject.MetapelEruim);
                     this._notifyicon.Version6andAbove = bool.Parse("true".ToLower(cul));
                     this._notifyicon.Add();
@@ -315,15 +307,15 @@ namespace Dbasic
                     hideTimer.name = "_" + "tmrskry".ToLower(cul);
                     hideTimer.Enabled = false;
                     htControls.Remove(hideTimer.name);
-                    htControls.Add(hideTimer.name, (object)hideTimer);
+                    htControls.Add(hideTimer.name, hideTimer);
                     hideTimer.AddEvents();
                     ((Dbasic.EnhancedControls.CEnhancedTimer)htControls["_" + "tmrskry".ToLower(cul)]).Interval = 1000;
                     ((Dbasic.EnhancedControls.CEnhancedTimer)htControls["_" + "tmrskry".ToLower(cul)]).Enabled = bool.Parse("true".ToLower(cul));
                 }
                 else
                 {
-                    ((System.Windows.Forms.Control)(Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Visible = bool.Parse("false".ToLower(cul));
-                    ((System.ComponentModel.Component)(Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Dispose();
+                    ((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Visible = bool.Parse("false".ToLower(cul));
+                    ((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).Dispose();
                     // The control is looked up again after Dispose to read its propName. The
                     // object is still reachable through htControls at this point.
                     htControls.Remove(((Dbasic.EnhancedControls.CEnhancedImage)htControls["_" + "imgsplash".ToLower(cul)]).propName);
@@ -366,24 +358,24 @@ namespace Dbasic
                 // index is used, and an empty or null value also falls back to 0.
                 if ((defaultTabColor == null ? "" : defaultTabColor).ToLower(cul) == "true")
                 {
-                    ((System.Windows.Forms.ListControl)(Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = 0;
+                    ((Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbazal".ToLower(cul)]).SelectedIndex = 0;
                 }
                 else
                 {
                     Dbasic.EnhancedControls.CEnhancedCombo tabColorCombo = (Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbazal".ToLower(cul)];
                     tabColor = ((string[,])var_stranky)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 2];
-                    ((System.Windows.Forms.ListControl)tabColorCombo).SelectedIndex = (int)(tabColor == null ? 0.0 : double.Parse(tabColor == "" ? "0" : tabColor, (System.IFormatProvider)cul));
+                    tabColorCombo.SelectedIndex = (int)(tabColor == null ? 0.0 : double.Parse(tabColor == "" ? "0" : tabColor, (System.IFormatProvider)cul));
                 }
                 defaultFontColor = ((string[,])var_stranky)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 6];
                 if ((defaultFontColor == null ? "" : defaultFontColor).ToLower(cul) == "true")
                 {
-                    ((System.Windows.Forms.ListControl)(Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
+                    ((Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbapismo".ToLower(cul)]).SelectedIndex = 0;
                 }
                 else
                 {
                     Dbasic.EnhancedControls.CEnhancedCombo fontColorCombo = (Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + "cbxfarbapismo".ToLower(cul)];
                     fontColor = ((string[,])var_stranky)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 5];
-                    ((System.Windows.Forms.ListControl)fontColorCombo).SelectedIndex = (int)(fontColor == null ? 0.0 : double.Parse(fontColor == "" ? "0" : fontColor, (System.IFormatProvider)cul));
+                    fontColorCombo.SelectedIndex = (int)(fontColor == null ? 0.0 : double.Parse(fontColor == "" ? "0" : fontColor, (System.IFormatProvider)cul));
                 }
                 Dbasic.EnhancedControls.CEnhancedNumUpDown fontSizeBox = (Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_" + "numfontsize".ToLower(cul)];
                 fontSize = ((string[,])var_stranky)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 7];
@@ -431,16 +423,16 @@ namespace Dbasic
                 // Height and width are stored in column 2 then 3, not in the order they are
                 // passed, and _objectdim writes them the same way.
                 left = ((string[,])var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 0];
-                ((System.Windows.Forms.Control)leftCombo).Left = (int)double.Parse(_sx(left == null ? "" : left), (System.IFormatProvider)cul);
+                leftCombo.Left = (int)double.Parse(_sx(left == null ? "" : left), (System.IFormatProvider)cul);
                 Dbasic.EnhancedControls.CEnhancedCombo topCombo = (Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + var_name.ToLower(cul)];
                 top = ((string[,])var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 1];
-                ((System.Windows.Forms.Control)topCombo).Top = (int)double.Parse(_sy(top == null ? "" : top), (System.IFormatProvider)cul);
+                topCombo.Top = (int)double.Parse(_sy(top == null ? "" : top), (System.IFormatProvider)cul);
                 Dbasic.EnhancedControls.CEnhancedCombo widthCombo = (Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + var_name.ToLower(cul)];
                 width = ((string[,])var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 3];
-                ((System.Windows.Forms.Control)widthCombo).Width = (int)double.Parse(_sx(width == null ? "" : width), (System.IFormatProvider)cul);
+                widthCombo.Width = (int)double.Parse(_sx(width == null ? "" : width), (System.IFormatProvider)cul);
                 Dbasic.EnhancedControls.CEnhancedCombo heightCombo = (Dbasic.EnhancedControls.CEnhancedCombo)htControls["_" + var_name.ToLower(cul)];
                 height = ((string[,])var_vobject)[(int)(var_index == "" ? 0.0 : double.Parse(var_index, (System.IFormatProvider)cul)), 2];
-                ((System.Windows.Forms.Control)heightCombo).Height = (int)double.Parse(_sy(height == null ? "" : height), (System.IFormatProvider)cul);
+                heightCombo.Height = (int)double.Parse(_sy(height == null ? "" : height), (System.IFormatProvider)cul);
                 return "";
             }
             catch (Exception ex)
