@@ -89,9 +89,9 @@ namespace Dbasic
 			((CEnhancedTextBox)htControls["_" + ("txbmain" + var_index).ToLower(cul)]).multiline=bool.Parse("true".ToLower(cul));
 
 			// Places the box on tab page var_index at one scaled unit from its corner.
-			_tabzalozky.AddControl((Control)CEnhancedObject.GetControlStringOrRef("txbmain" + var_index),(int)(var_index==""?0d:Double.Parse(var_index,cul)),(int)Double.Parse(_sx("1"),cul),(int)Double.Parse(_sy("1"),cul));
+			_tabzalozky.AddControl(CEnhancedObject.GetControlStringOrRef("txbmain" + var_index),(int)(var_index==""?0d:Double.Parse(var_index,cul)),(int)Double.Parse(_sx("1"),cul),(int)Double.Parse(_sy("1"),cul));
 
-			_formlib.AddContextMenu((Control)CEnhancedObject.GetControlStringOrRef("txbmain" + var_index),_popup.Value);
+			_formlib.AddContextMenu(CEnhancedObject.GetControlStringOrRef("txbmain" + var_index),_popup.Value);
 			return "";
 			}catch(Exception ex){ShowError(ex,"_pridajzalozku");return "";}
 		}
@@ -113,11 +113,11 @@ namespace Dbasic
 
 			var_name="txbmain" + var_index;
 
-			var_text=((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text;
+			var_text=((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text;
 
-			var_start=((TextBoxBase)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionStart.ToString(cul);
+			var_start=((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionStart.ToString(cul);
 
-			var_length=((TextBoxBase)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength.ToString(cul);
+			var_length=((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength.ToString(cul);
 
 			bool _finish=false;
 			// SelectedIndex never gives an empty string, so the loop body runs once; an index of
@@ -136,7 +136,7 @@ while(true){
 
 				_hw.SetClipboardData(Other.SubString(var_text,(int)(var_start==""?0d:Double.Parse(var_start,cul)),(int)(var_length==""?0d:Double.Parse(var_length,cul))));
 
-				((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Remove((int)(var_start==""?0d:Double.Parse(var_start,cul)),(int)(var_length==""?0d:Double.Parse(var_length,cul)));
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Remove((int)(var_start==""?0d:Double.Parse(var_start,cul)),(int)(var_length==""?0d:Double.Parse(var_length,cul)));
 
 				_finish=true;
 			}
@@ -146,14 +146,14 @@ while(true){
 				// length 3, clipboard "X" gives "hXo".
 				if((var_length==""?0d:Double.Parse(var_length,cul)) > 0){
 
-				((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Remove((int)(var_start==""?0d:Double.Parse(var_start,cul)),(int)(var_length==""?0d:Double.Parse(var_length,cul)));
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Remove((int)(var_start==""?0d:Double.Parse(var_start,cul)),(int)(var_length==""?0d:Double.Parse(var_length,cul)));
 
 				// Reread because var_text still holds the removed selection.
-				var_text=((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text;
+				var_text=((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text;
 
-				((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Insert((int)(var_start==""?0d:Double.Parse(var_start,cul)),_hw.GetClipboardData());
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Insert((int)(var_start==""?0d:Double.Parse(var_start,cul)),_hw.GetClipboardData());
 				}
-else {((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Insert((int)(var_start==""?0d:Double.Parse(var_start,cul)),_hw.GetClipboardData());
+else {((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=var_text.Insert((int)(var_start==""?0d:Double.Parse(var_start,cul)),_hw.GetClipboardData());
 }
 
 				_finish=true;
@@ -161,16 +161,16 @@ else {((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=
  else {if(loop1==("3"))
 			{
 
-				((TextBoxBase)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionStart=0;
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionStart=0;
 
-				((TextBoxBase)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength=var_text.Length;
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength=var_text.Length;
 
 				_finish=true;
 			}
  else {if(loop1==("4"))
 			{
 
-				((TextBoxBase)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength=0;
+				((CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).SelectionLength=0;
 
 				_finish=true;
 			}
@@ -194,17 +194,13 @@ else {((Control)(CEnhancedTextBox)htControls["_" + var_name.ToLower(cul)]).Text=
 		private string _rcheckbox(string var_name,string var_index)
 		{
 			try{
-			string var_width=null;
-			string var_height=null;
-			string var_left=null;
-			string var_top=null;
-			((Control)(CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Left=(int)Double.Parse(_sx((var_left=((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),0]) ?? ""),cul);
+			((CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Left=(int)Double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),0] ?? ""),cul);
 
-			((Control)(CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Top=(int)Double.Parse(_sy((var_top=((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),1]) ?? ""),cul);
+			((CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Top=(int)Double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),1] ?? ""),cul);
 
-			((Control)(CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Width=(int)Double.Parse(_sx((var_width=((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),3]) ?? ""),cul);
+			((CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Width=(int)Double.Parse(_sx(((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),3] ?? ""),cul);
 
-			((Control)(CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Height=(int)Double.Parse(_sy((var_height=((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),2]) ?? ""),cul);
+			((CEnhancedCheckBox)htControls["_" + var_name.ToLower(cul)]).Height=(int)Double.Parse(_sy(((string[,])var_vobject)[(int)(var_index==""?0d:Double.Parse(var_index,cul)),2] ?? ""),cul);
 			return "";
 			}catch(Exception ex){ShowError(ex,"_rcheckbox");return "";}
 		}

@@ -335,7 +335,7 @@ namespace Dbasic
 				// var_stranky row. For example, tab 3 gives row "2". Column 8 holds "true" or
 				// "false" for bold.
 				var_index=Convert.ToString((double)((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numzalozka".ToLower(cul)]).Value-1,cul);
-				((string[,])var_stranky)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),8]=Convert.ToString(((Dbasic.EnhancedControls.CEnhancedCheckBox)htControls["_"+"chxstylbold".ToLower(cul)]).Checked,cul).ToLower(cul);
+				((string[,])var_stranky)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),8]=Convert.ToString(((Dbasic.EnhancedControls.CEnhancedCheckBox)htControls["_"+"chxstylbold".ToLower(cul)]).Checked,cul).ToLower(cul);
 				_stranka(var_index);
 				return "";
 			}
@@ -360,7 +360,7 @@ namespace Dbasic
 				_objectdim("0","5","5","75","18");
 				_saddlabel("frmsetup","lbljazyk","0","Jazyk");
 				// var_index is never assigned here, so this always passes alignment 0.
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lbljazyk")),(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lbljazyk"),(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)));
 				_objectdim("1","83","5","150","22");
 				_saddcombobox("frmsetup","cbxjazyk","1");
 				_objectdim("2","150","45","85","20");
@@ -371,7 +371,7 @@ namespace Dbasic
 				_saddcheckbox("frmsetup","chxminimize","21","skry po starte");
 				_objectdim("4","5","47","78","18");
 				_saddlabel("frmsetup","lblpocetzal","4","Pocet zaloziek");
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lblpocetzal")),(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lblpocetzal"),(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)));
 				_objectdim("5","85","45","60","22");
 				_saddnumupdown("frmsetup","numpocetzal","5");
 				// Re-armed before each bound change because the handler clears the flag on the
@@ -382,7 +382,7 @@ namespace Dbasic
 				((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numpocetzal".ToLower(cul)]).Maximum=new decimal(9);
 				_objectdim("6","5","72","75","18");
 				_saddlabel("frmsetup","lblcislotab","6","Zalozka");
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lblcislotab")),(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lblcislotab"),(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)));
 				_objectdim("7","85","70","60","22");
 				_saddnumupdown("frmsetup","numzalozka","7");
 				var_setup="true";
@@ -393,29 +393,29 @@ namespace Dbasic
 				_saddtextbox("frmsetup","txbnazovtab","8","Stranka1");
 				_objectdim("9","5","97","75","18");
 				_saddlabel("frmsetup","lblfarbazal","9","Pozadie");
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lblfarbazal")),(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lblfarbazal"),(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)));
 				_objectdim("10","85","95","125","22");
 				_saddcombobox("frmsetup","cbxfarbazal","10");
 				_objectdim("11","213","92","22","22");
 				_saddimagebutton("frmsetup","btnfarbazal","11","");
-				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbazal".ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(((ArrayList)htControls["_imlobrazky"])[(int)(10+(var_sadaikon==""?(double)0:Convert.ToDouble(var_sadaikon,(IFormatProvider)cul))*5)]);
+				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbazal".ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(((ArrayList)htControls["_imlobrazky"])[(int)(10+(var_sadaikon==""?0d:Convert.ToDouble(var_sadaikon,cul))*5)]);
 				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbazal".ToLower(cul)]).imageMode="ccenterimage";
 				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbazal".ToLower(cul)]).Refresh();
 				_objectdim("12","5","122","75","18");
 				_saddlabel("frmsetup","lblfarbapismo","12","Pismo");
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lblfarbapismo")),(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lblfarbapismo"),(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)));
 				_objectdim("13","85","120","125","22");
 				_saddcombobox("frmsetup","cbxfarbapismo","13");
 				_objectdim("14","213","117","22","22");
 				_saddimagebutton("frmsetup","btnfarbapismo","14","");
-				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbapismo".ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(((ArrayList)htControls["_imlobrazky"])[(int)(10+(var_sadaikon==""?(double)0:Convert.ToDouble(var_sadaikon,(IFormatProvider)cul))*5)]);
+				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbapismo".ToLower(cul)]).MyBitmap=Other.GetBitmapFromString(((ArrayList)htControls["_imlobrazky"])[(int)(10+(var_sadaikon==""?0d:Convert.ToDouble(var_sadaikon,cul))*5)]);
 				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbapismo".ToLower(cul)]).imageMode="ccenterimage";
 				((Dbasic.EnhancedControls.CEnhancedImageButton)htControls["_"+"btnfarbapismo".ToLower(cul)]).Refresh();
 				_objectdim("15","5","147","165","18");
 				_saddlabel("frmsetup","lblfontsize","15","Velkost pisma");
 				// var_hack is likewise always "", so the alignment is 0, the same as for the other
 				// labels.
-				_formlib_setup.TextAlignment(((Control)CEnhancedObject.GetControlStringOrRef("lblfontsize")),(int)(var_hack==""?(double)0:Convert.ToDouble(var_hack,(IFormatProvider)cul)));
+				_formlib_setup.TextAlignment(CEnhancedObject.GetControlStringOrRef("lblfontsize"),(int)(var_hack==""?0d:Convert.ToDouble(var_hack,cul)));
 				_objectdim("16","175","145","60","22");
 				_saddnumupdown("frmsetup","numfontsize","16");
 				var_setup="true";
@@ -424,16 +424,16 @@ namespace Dbasic
 				((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numfontsize".ToLower(cul)]).Maximum=new decimal(20);
 				_objectdim("17","5","167","55","20");
 				_saddcheckbox("frmsetup","chxstylbold","17","ABC");
-				_formlib_setup.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("chxstylbold")),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
+				_formlib_setup.SetFontStyle(CEnhancedObject.GetControlStringOrRef("chxstylbold"),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
 				_objectdim("18","60","167","55","20");
 				_saddcheckbox("frmsetup","chxstylunderline","18","ABC");
-				_formlib_setup.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("chxstylunderline")),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
+				_formlib_setup.SetFontStyle(CEnhancedObject.GetControlStringOrRef("chxstylunderline"),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
 				_objectdim("19","120","167","55","20");
 				_saddcheckbox("frmsetup","chxstylitalic","19","ABC");
-				_formlib_setup.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("chxstylitalic")),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
+				_formlib_setup.SetFontStyle(CEnhancedObject.GetControlStringOrRef("chxstylitalic"),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul));
 				_objectdim("20","180","167","55","20");
 				_saddcheckbox("frmsetup","chxstylstrike","20","ABC");
-				_formlib_setup.SetFontStyle(((Control)CEnhancedObject.GetControlStringOrRef("chxstylstrike")),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul));
+				_formlib_setup.SetFontStyle(CEnhancedObject.GetControlStringOrRef("chxstylstrike"),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("false".ToLower(cul),cul),Convert.ToBoolean("true".ToLower(cul),cul));
 				return "";
 			}
 			catch(Exception exc)
@@ -461,17 +461,17 @@ namespace Dbasic
 				// them. Values pass through _sx/_sy for screen scaling, and a null cell is treated
 				// as "".
 				Dbasic.EnhancedControls.CEnhancedLabel _rlabelLEFT = ((Dbasic.EnhancedControls.CEnhancedLabel)htControls["_"+var_name.ToLower(cul)]);
-				var_l = ((string[,])var_vobject)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),0];
-				_rlabelLEFT.Left = (int)Convert.ToDouble(_sx(var_l==null?"":var_l),(System.IFormatProvider)cul);
+				var_l = ((string[,])var_vobject)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),0];
+				_rlabelLEFT.Left = (int)Convert.ToDouble(_sx(var_l==null?"":var_l),cul);
 				Dbasic.EnhancedControls.CEnhancedLabel _rlabelTOP = ((Dbasic.EnhancedControls.CEnhancedLabel)htControls["_"+var_name.ToLower(cul)]);
-				var_t = ((string[,])var_vobject)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),1];
-				_rlabelTOP.Top = (int)Convert.ToDouble(_sy(var_t==null?"":var_t),(System.IFormatProvider)cul);
+				var_t = ((string[,])var_vobject)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),1];
+				_rlabelTOP.Top = (int)Convert.ToDouble(_sy(var_t==null?"":var_t),cul);
 				Dbasic.EnhancedControls.CEnhancedLabel _rlabelWIDTH = ((Dbasic.EnhancedControls.CEnhancedLabel)htControls["_"+var_name.ToLower(cul)]);
-				var_w = ((string[,])var_vobject)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),3];
-				_rlabelWIDTH.Width = (int)Convert.ToDouble(_sx(var_w==null?"":var_w),(System.IFormatProvider)cul);
+				var_w = ((string[,])var_vobject)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),3];
+				_rlabelWIDTH.Width = (int)Convert.ToDouble(_sx(var_w==null?"":var_w),cul);
 				Dbasic.EnhancedControls.CEnhancedLabel _rlabelHEIGHT = ((Dbasic.EnhancedControls.CEnhancedLabel)htControls["_"+var_name.ToLower(cul)]);
-				var_h = ((string[,])var_vobject)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),2];
-				_rlabelHEIGHT.Height = (int)Convert.ToDouble(_sy(var_h==null?"":var_h),(System.IFormatProvider)cul);
+				var_h = ((string[,])var_vobject)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),2];
+				_rlabelHEIGHT.Height = (int)Convert.ToDouble(_sy(var_h==null?"":var_h),cul);
 				return "";
 			}
 			catch(Exception exc)
@@ -502,7 +502,7 @@ namespace Dbasic
 					// Same 1-based to row conversion as the bold handler. Column 7 holds the font
 					// size as text, kept in 5..20 by numfontsize's bounds.
 					var_index=Convert.ToString((double)((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numzalozka".ToLower(cul)]).Value-1,cul);
-					((string[,])var_stranky)[(int)(var_index==""?(double)0:Convert.ToDouble(var_index,(IFormatProvider)cul)),7]=Convert.ToString(((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numfontsize".ToLower(cul)]).Value,cul);
+					((string[,])var_stranky)[(int)(var_index==""?0d:Convert.ToDouble(var_index,cul)),7]=Convert.ToString(((Dbasic.EnhancedControls.CEnhancedNumUpDown)htControls["_"+"numfontsize".ToLower(cul)]).Value,cul);
 					_stranka(var_index);
 				}
 				return "";
@@ -587,8 +587,8 @@ namespace Dbasic
 				// compared, so a colour held only in row 0 falls back to index "0". The result is
 				// "0" both for that row and for no match, so var_inafarba tells them apart: "true"
 				// means not found.
-				for(double _ffor_var_f= Convert.ToDouble(var_f,(IFormatProvider)cul); _ffor_var_f <= ((var_farpocet==""?(double)0:Convert.ToDouble(var_farpocet,(IFormatProvider)cul))-1); _ffor_var_f++) {
-					var_temp=((string[,])var_farby)[(int)(var_f==""?(double)0:Convert.ToDouble(var_f,(IFormatProvider)cul)),1];
+				for(double _ffor_var_f= Convert.ToDouble(var_f,cul); _ffor_var_f <= ((var_farpocet==""?0d:Convert.ToDouble(var_farpocet,cul))-1); _ffor_var_f++) {
+					var_temp=((string[,])var_farby)[(int)(var_f==""?0d:Convert.ToDouble(var_f,cul)),1];
 					if(CompareEqual(var_farba,var_temp==null?"":var_temp)==true) {
 						var_index=var_f;
 						var_inafarba="false";
