@@ -20,27 +20,27 @@ namespace Dbasic
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
-				CEnhancedLabel var_vlabel = new CEnhancedLabel(this);
-				var_vlabel.name = "_" + (var_name.ToLower(cul));
-				var_vlabel.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vlabel.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vlabel.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vlabel.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
-				var_vlabel.Text = var_text;
-				var_vlabel.BackColor = Color.FromArgb(-2830136);
-				var_vlabel.ForeColor = Color.Black;
-				((Control)htControls["_" + var_lparent]).Controls.Add(var_vlabel);
+				CEnhancedLabel var_label = new CEnhancedLabel(this);
+				var_label.name = "_" + (var_name.ToLower(cul));
+				var_label.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_label.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_label.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_label.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_label.Text = var_text;
+				var_label.BackColor = Color.FromArgb(-2830136);
+				var_label.ForeColor = Color.Black;
+				((Control)htControls["_" + var_lparent]).Controls.Add(var_label);
 
 
 				// Removing first lets Hashtable.Add succeed when a control of the same name was
 				// registered before; the new control replaces the old entry.
-				htControls.Remove(var_vlabel.name);
-				htControls.Add(var_vlabel.name, var_vlabel);
+				htControls.Remove(var_label.name);
+				htControls.Add(var_label.name, var_label);
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_saddlabel");
+				ShowError(ex, "_saddlabel");
 				return "";
 			}
 		}
@@ -63,9 +63,9 @@ namespace Dbasic
 				this._stranka(var_index);
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_chxstylunderline_click");
+				ShowError(ex, "_chxstylunderline_click");
 				return "";
 			}
 		}
@@ -121,9 +121,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_nacitaj_poznamky");
+				ShowError(ex, "_nacitaj_poznamky");
 				return "";
 			}
 		}
@@ -134,25 +134,25 @@ namespace Dbasic
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
-				CEnhancedCombo var_vcombo = new CEnhancedCombo(this);
-				var_vcombo.name = "_" + (var_name.ToLower(cul));
-				var_vcombo.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vcombo.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vcombo.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vcombo.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
-				var_vcombo.BackColor = Color.FromArgb(-1);
-				var_vcombo.ForeColor = Color.Black;
-				((Control)htControls["_" + var_lparent]).Controls.Add(var_vcombo);
+				CEnhancedCombo var_combo = new CEnhancedCombo(this);
+				var_combo.name = "_" + (var_name.ToLower(cul));
+				var_combo.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_combo.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_combo.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_combo.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_combo.BackColor = Color.FromArgb(-1);
+				var_combo.ForeColor = Color.Black;
+				((Control)htControls["_" + var_lparent]).Controls.Add(var_combo);
 
 
-				htControls.Remove(var_vcombo.name);
-				htControls.Add(var_vcombo.name, var_vcombo);
-				var_vcombo.AddEvents();
+				htControls.Remove(var_combo.name);
+				htControls.Add(var_combo.name, var_combo);
+				var_combo.AddEvents();
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_saddcombobox");
+				ShowError(ex, "_saddcombobox");
 				return "";
 			}
 		}
@@ -199,9 +199,9 @@ namespace Dbasic
 				}
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_uloznastavenie");
+				ShowError(ex, "_uloznastavenie");
 				return "";
 			}
 		}
@@ -236,9 +236,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_napln_jazyky");
+				ShowError(ex, "_napln_jazyky");
 				return "";
 			}
 		}
@@ -252,16 +252,16 @@ namespace Dbasic
 			try
 			{
 
-				CEnhancedTextBox var_vtextbox = ((CEnhancedTextBox)this.htControls["_" + ((var_name).ToLower(cul))]);
-				var_vtextbox.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vtextbox.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vtextbox.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vtextbox.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				CEnhancedTextBox var_textbox = ((CEnhancedTextBox)this.htControls["_" + ((var_name).ToLower(cul))]);
+				var_textbox.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_textbox.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_textbox.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_textbox.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_rtextbox");
+				ShowError(ex, "_rtextbox");
 				return "";
 			}
 		}
@@ -274,16 +274,16 @@ namespace Dbasic
 			try
 			{
 
-				CEnhancedTable var_vtable = ((CEnhancedTable)this.htControls["_" + ((var_name).ToLower(cul))]);
-				var_vtable.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vtable.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vtable.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vtable.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				CEnhancedTable var_table = ((CEnhancedTable)this.htControls["_" + ((var_name).ToLower(cul))]);
+				var_table.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_table.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_table.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_table.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_rtable");
+				ShowError(ex, "_rtable");
 				return "";
 			}
 		}
@@ -383,9 +383,9 @@ namespace Dbasic
 				this._frmmain.Refresh();
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_formlib_resize");
+				ShowError(ex, "_formlib_resize");
 				return "";
 			}
 		}
@@ -404,9 +404,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_btnkoniec_click");
+				ShowError(ex, "_btnkoniec_click");
 				return "";
 			}
 		}
@@ -417,24 +417,24 @@ namespace Dbasic
 			{
 				string var_lparent = (var_parent.ToLower(cul));
 
-				CEnhancedPanel var_vpanel = new CEnhancedPanel(this);
-				var_vpanel.name = "_" + (var_name.ToLower(cul));
-				var_vpanel.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
-				var_vpanel.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
-				var_vpanel.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
-				var_vpanel.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
-				var_vpanel.BackColor = Color.FromArgb(-1);
-				((Control)htControls["_" + var_lparent]).Controls.Add(var_vpanel);
+				CEnhancedPanel var_panel = new CEnhancedPanel(this);
+				var_panel.name = "_" + (var_name.ToLower(cul));
+				var_panel.Left = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 0]), cul);
+				var_panel.Top = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 1]), cul);
+				var_panel.Width = (int)double.Parse(this._sx(((string[,])var_vobject)[int.Parse(var_index, cul), 3]), cul);
+				var_panel.Height = (int)double.Parse(this._sy(((string[,])var_vobject)[int.Parse(var_index, cul), 2]), cul);
+				var_panel.BackColor = Color.FromArgb(-1);
+				((Control)htControls["_" + var_lparent]).Controls.Add(var_panel);
 
 
-				htControls.Remove(var_vpanel.name);
-				htControls.Add(var_vpanel.name, var_vpanel);
-				var_vpanel.AddEvents();
+				htControls.Remove(var_panel.name);
+				htControls.Add(var_panel.name, var_panel);
+				var_panel.AddEvents();
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_saddpanel");
+				ShowError(ex, "_saddpanel");
 				return "";
 			}
 		}
@@ -459,9 +459,9 @@ namespace Dbasic
 
 				return "";
 			}
-			catch (System.Exception __ex)
+			catch (System.Exception ex)
 			{
-				ShowError(__ex, "_skry_okno");
+				ShowError(ex, "_skry_okno");
 				return "";
 			}
 		}

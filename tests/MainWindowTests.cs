@@ -9,7 +9,7 @@ using Xunit;
 namespace WMMNotes.Tests
 {
 	/// <summary>
-	/// Jobs 1 to 8: the main window.
+	/// The main window: its pages, notes, page menu, buttons, timer, tray icon and layout.
 	/// </summary>
 	public class MainWindowTests
 	{

@@ -9,7 +9,7 @@ using Xunit;
 namespace WMMNotes.Tests
 {
 	/// <summary>
-	/// Jobs 9 to 15: the setup form.
+	/// The setup form: the settings it shows and saves, and the pages it restyles.
 	/// </summary>
 	public class SetupFormTests
 	{
