@@ -32,9 +32,9 @@ namespace ControlsExDevice
 			sample.Bounds = new Rectangle(190, 5, 45, 55);
 			dialog.Controls.Add(sample);
 			string[] captions = { "Blue", "Green", "Red" };
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < captions.Length; i++)
 				dialog.Controls.Add(new Label { Text = captions[i], Bounds = new Rectangle(5, 70 + i * 26, 60, 22) });
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < parts.Length; i++)
 			{
 				parts[i] = new NumericUpDown { Maximum = 255, Bounds = new Rectangle(70, 70 + i * 26, 60, 22) };
 				parts[i].ValueChanged += delegate { sample.BackColor = GetColor(); };
